@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GamingTeachItem : MSBaseObject
+{
+    public TeachType type;
+    void Awake()
+    {
+    }
+}

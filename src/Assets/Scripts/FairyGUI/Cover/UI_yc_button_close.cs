@@ -1,0 +1,32 @@
+using UnityEngine;
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace Talvenor.Cover
+{
+    public class UI_yc_button_close : GButton
+    {
+        public Controller m_button;
+        public GImage m_n1;
+        public GImage m_n2;
+        public const string URL = "ui://5sq14b0xnuo1d8";
+
+        public UI_yc_button_close()
+        {
+        }
+
+        public static UI_yc_button_close CreateInstance()
+        {
+            return (UI_yc_button_close)UIPackage.CreateObject("Cover", "yc_button_close");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_button = GetController("button");
+            m_n1 = (GImage)GetChild("n1");
+            m_n2 = (GImage)GetChild("n2");
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace Talvenor.Main
+{
+	public class UI_main_button_07 : GButton
+	{
+		public Controller m_button;
+		public GImage m_n1;
+		public GImage m_n2;
+		public GTextField m_title;
+		public const string URL = "ui://5l7enwowe91y2o";
+
+		public static UI_main_button_07 CreateInstance()
+		{
+			return (UI_main_button_07)UIPackage.CreateObject("Main", "main_button_07");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_button = GetController("button");
+			m_n1 = (GImage)GetChild("n1");
+			m_n2 = (GImage)GetChild("n2");
+			m_title = (GTextField)GetChild("title");
+		}
+	}
+}

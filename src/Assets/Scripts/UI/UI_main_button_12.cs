@@ -1,0 +1,30 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace Talvenor.Main
+{
+	public class UI_main_button_12 : GButton
+	{
+		public Controller m_button;
+		public GImage m_n1;
+		public GImage m_n2;
+		public GTextField m_People_Choice_01_02;
+		public const string URL = "ui://5l7enwoweo4g34v";
+
+		public static UI_main_button_12 CreateInstance()
+		{
+			return (UI_main_button_12)UIPackage.CreateObject("Main", "main_button_12");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_button = GetController("button");
+			m_n1 = (GImage)GetChild("n1");
+			m_n2 = (GImage)GetChild("n2");
+			m_People_Choice_01_02 = (GTextField)GetChild("People_Choice_01_02");
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace Talvenor.Shop
+{
+	public class UI_shop_button_new2: GButton
+	{
+		public GImage m_n0;
+		public GTextField m_title_01;
+		public const string URL = "ui://5g8lhliiv1av3d";
+
+		public UI_shop_button_new2()
+		{
+		}
+
+		public static UI_shop_button_new2 CreateInstance()
+		{
+			return (UI_shop_button_new2)UIPackage.CreateObject("Shop", "shop_button_new2");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_n0 = (GImage)GetChild("n0");
+			m_title_01 = (GTextField)GetChild("title_01");
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace Talvenor.Z_Jiaoxue
+{
+	public class UI_Jiaoxue_03: GComponent
+	{
+		public GImage m_black;
+		public GImage m_teach_yuan;
+		public const string URL = "ui://0nuoy9gblhk4d";
+
+		public UI_Jiaoxue_03()
+		{
+		}
+
+		public static UI_Jiaoxue_03 CreateInstance()
+		{
+			return (UI_Jiaoxue_03)UIPackage.CreateObject("Z_Jiaoxue", "Jiaoxue_03");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_black = (GImage)GetChild("black");
+			m_teach_yuan = (GImage)GetChild("teach_yuan");
+		}
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class name_after : BaseConfDataClass
+{
+
+    public string after;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class name_before : BaseConfDataClass
+{
+
+    public string before;
+
+}

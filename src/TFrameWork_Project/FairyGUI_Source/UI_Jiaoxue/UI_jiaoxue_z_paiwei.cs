@@ -1,0 +1,28 @@
+namespace Talvenor.Z_Jiaoxue
+{
+	public partial class UI_jiaoxue_z_paiwei : FairyGUI.GComponent
+	{
+		public FairyGUI.Controller m_c1;
+		public FairyGUI.GGraph m_model_01;
+		public Talvenor.Z_Jiaoxue.UI_Jiaoxue_talk m_Jiaoxue_talk;
+		public Talvenor.Z_Jiaoxue.UI_Jiaoxue_shou m_Jiaoxue_shou;
+		public Talvenor.Z_Jiaoxue.UI_Jiaoxue_shou m_n6;
+		public const string URL = "ui://0nuoy9gbf7uvu";
+
+		public static UI_jiaoxue_z_paiwei CreateInstance()
+		{
+			return (UI_jiaoxue_z_paiwei)FairyGUI.UIPackage.CreateObject("Z_Jiaoxue", "jiaoxue_z_paiwei");
+		}
+
+		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_c1 = GetController("c1");
+			m_model_01 = (FairyGUI.GGraph)GetChild("model_01");
+			m_Jiaoxue_talk = (Talvenor.Z_Jiaoxue.UI_Jiaoxue_talk)GetChild("Jiaoxue_talk");
+			m_Jiaoxue_shou = (Talvenor.Z_Jiaoxue.UI_Jiaoxue_shou)GetChild("Jiaoxue_shou");
+			m_n6 = (Talvenor.Z_Jiaoxue.UI_Jiaoxue_shou)GetChild("n6");
+		}
+	}
+}

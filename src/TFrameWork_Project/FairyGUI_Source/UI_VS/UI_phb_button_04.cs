@@ -1,0 +1,24 @@
+namespace Talvenor.Z_VS
+{
+	public partial class UI_phb_button_04 : FairyGUI.GButton
+	{
+		public FairyGUI.Controller m_button;
+		public FairyGUI.GImage m_n1;
+		public FairyGUI.GImage m_n2;
+		public const string URL = "ui://qhb9db48mtfti";
+
+		public static UI_phb_button_04 CreateInstance()
+		{
+			return (UI_phb_button_04)FairyGUI.UIPackage.CreateObject("Z_VS", "phb_button_04");
+		}
+
+		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_button = GetController("button");
+			m_n1 = (FairyGUI.GImage)GetChild("n1");
+			m_n2 = (FairyGUI.GImage)GetChild("n2");
+		}
+	}
+}

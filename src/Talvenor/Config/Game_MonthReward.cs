@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Game_MonthReward : BaseConfDataClass
+{
+
+    public int id;
+
+    public string rewardlist;
+    
+}

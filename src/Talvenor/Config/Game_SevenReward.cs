@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Game_SevenReward : BaseConfDataClass
+{
+
+    public int id;
+
+    public string rewardlist;
+
+}

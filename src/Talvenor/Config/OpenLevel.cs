@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class OpenLevel : BaseConfDataClass {
+    public int level_num;
+
+    public int build_num;
+}
