@@ -27,12 +27,12 @@ public abstract class BasePanelManager : MonoBehaviour
 
     protected abstract PackageDat package { get; }
 
-    public static T CreatePanel<T>(string panelName, float z = 0) where T : BasePanelManager
+    public static T CreatePanel<T>(string panelName, float point = 0) where T : BasePanelManager
     {
         GameObject panelObj = new GameObject();
         panelObj.layer = LayerMask.NameToLayer("UI");
         panelObj.name = panelName;
-        panelObj.transform.localPosition = new Vector3(0, 0, z);
+        panelObj.transform.localPosition = new Vector3(0, 0, point);
         T t = panelObj.AddComponent<T>();
         t.Init();
         t.ViewInit();

@@ -97,6 +97,7 @@ public class SDKMannger : MonoBehaviour {
     /// <param name="failcall">失败回调</param>
     /// <param name="_id">支付id</param>
     int payType;
+    public static class PayStyle { public const int vx = 0, ali = 1; } //支付方式: 微信, 支付宝
     public void SetPayFunc(SystemTools.VoidCallBack sucessfulcall, SystemTools.VoidCallBack failcall, int _id, int _payType= -1)
     {
         payType = _payType;

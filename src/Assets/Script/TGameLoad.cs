@@ -24,6 +24,8 @@ public class TGameLoad : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
 
         ReadXml.Instance.LoadAllXml();
+        Singleton<InitAllSystem>.GetInstance().Init();
+        Singleton<GameBinderInit>.GetInstance().BindAll();
         Tools.getTaskData();
 
         Global.Instance.getCurrentScreenSize = new Vector2(Screen.currentResolution.width, Screen.currentResolution.height);

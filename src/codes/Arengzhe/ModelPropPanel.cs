@@ -1,7 +1,5 @@
 using UnityEngine;
 using FairyGUI;
-using Talvenor.Rank;
-using Talvenor.DailyTask;
 using Talvenor.Box;
 using Talvenor.Shop;
 using System.Collections.Generic;
@@ -49,7 +47,7 @@ public class ModelPropPanel : BasePanelManager
 
         m_shop.m_get.onClick.Add(OnGetClick);
         m_shop.m_t0.Play();
-        (m_shop.m_get as UI_Open_05).m_t0.Play();
+        (m_shop.m_get as Talvenor.Shop.UI_Open_05).m_t0.Play();
         m_shop.m_OpenPanel.Play(new PlayCompleteCallback(PlayRoleAction));
     }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using SystemTools;
+using static SystemTools;
 using FairyGUI;
 
 public class PoolSceneManager : MonoBehaviour {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using FairyGUI;
 using Talvenor.Prompt;
-using SystemTools;
+using static SystemTools;
 using UnityEngine;
 using Talvenor.Cover;
 

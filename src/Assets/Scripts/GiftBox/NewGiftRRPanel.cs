@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using FairyGUI;
-using SystemTools;
+using static SystemTools;
 using Talvenor.Shop;
 using UnityEngine;
 

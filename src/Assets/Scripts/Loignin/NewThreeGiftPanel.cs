@@ -1,6 +1,5 @@
-using Fairy;
 using System.Collections.Generic;
-using SystemTools;
+using static SystemTools;
 using Talvenor.Shop;
 using UnityEngine;
 using DG.Tweening;

@@ -1,5 +1,4 @@
-using Fairy;
-using SystemTools;
+using static SystemTools;
 using Talvenor.Cover;
 using UnityEngine;
 

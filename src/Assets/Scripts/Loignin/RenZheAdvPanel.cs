@@ -1,8 +1,7 @@
-using Fairy;
 using System.Collections.Generic;
 using Talvenor.Shop;
 using UnityEngine;
-using SystemTools;
+using static SystemTools;
 public class RenZheAdvPanel : BasePanelManager
 {
     protected UI_Renzhe m_panel;

@@ -1,8 +1,6 @@
-using Fairy;
 using FairyGUI;
 using System.Collections.Generic;
-using SystemTools;
-using Talvenor._3D;
+using static SystemTools;
 using Talvenor.Z_phb;
 using Talvenor.Z_VS;
 using UnityEngine;

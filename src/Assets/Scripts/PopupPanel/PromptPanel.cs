@@ -44,7 +44,7 @@ public class PromptPanel : BasePanelManager
         m_prompt.m_Prompt_main_1.m_btn_sure.onClick.Add(OnSureClick);
     }
 
-    public void SetPrompt(string str,PromptCallBack closeCall,PromptCallBack sureCall) 
+    public void SetPrompt(string str,PromptCallBack closeCall = null,PromptCallBack sureCall = null) 
     {
         m_prompt.m_Prompt_main_1.m_Aquariu_Eject_02_05.text = str;
         m_closeCall += closeCall;

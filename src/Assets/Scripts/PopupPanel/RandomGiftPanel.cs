@@ -1,6 +1,5 @@
 using Talvenor.Shop;
 using System.Collections.Generic;
-using Talvenor.Fights;
 using UnityEngine;
 public class RandomGiftPanel : BasePanelManager
 {

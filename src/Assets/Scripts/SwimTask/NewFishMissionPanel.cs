@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Talvenor.Cover;
 using FairyGUI;
-using SystemTools;
+using static SystemTools;
 
 public class NewFishMissionPanel : BasePanelManager
 {

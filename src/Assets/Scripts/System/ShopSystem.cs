@@ -8,6 +8,7 @@ public enum ShopType
     GOLD,
     MOTOR,
     ROLE,
+    BOX,
     TOOLCLIP,
     HEART
 }

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public enum PoolPartType
 {
+    null_type = -1,
     pool,
     fishPool,
     filter,

@@ -3,7 +3,6 @@ using System.Collections;
 using Talvenor.Cover;
 using FairyGUI;
 using System.Collections.Generic;
-using TJ_Excel;
 
 public class FishMainPanel : BasePanelManager
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SystemTools;
+using static SystemTools;
 using UnityEngine;
 using Talvenor.Prompt;
 using FairyGUI;

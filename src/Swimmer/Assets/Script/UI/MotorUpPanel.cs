@@ -1,7 +1,6 @@
 using FairyGUI;
 using System.Collections.Generic;
 using Talvenor;
-using Talvenor.ActivitySystem;
 using Talvenor.Main;
 using UnityEngine;
 

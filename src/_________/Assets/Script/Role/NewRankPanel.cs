@@ -7,8 +7,6 @@ using Talvenor;
 using UnityEngine;
 using Talvenor.Cover;
 using Talvenor.Z_phb;
-using Talvenor.Sign;
-using Talvenor.ActivityRoll;
 /// <summary>
 ///段位
 /// </summary>
@@ -183,7 +181,7 @@ public class NewRankPanel : BasePanelManager
     //展示结算
     void ShowResult()
     {
-        if ((global.GameModel)Global.Instance.currentGameModelType == global.GameModel.DANGE_MODEL&&!Singleton<PanelManager>.GetInstance().ShowResult)
+        if (Global.Instance.currentGameModelType == GameModelType.GameModelType_Nolmal&&!Singleton<PanelManager>.GetInstance().ShowResult)
         {
             Singleton<PanelManager>.GetInstance().ShowResult = true;
             NewResultPanel panel = CreatePanel<NewResultPanel>("NewResultPanel");

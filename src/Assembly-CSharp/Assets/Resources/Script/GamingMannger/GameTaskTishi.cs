@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using AssemblyCSharp;
 
 //显示任务进度
 public class GameTaskTishi : MonoBehaviour

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using AssemblyCSharp;
 
 public class GamingAchievementMannger : MonoBehaviour
 {

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using Talvenor.BBGame;
+using static Tools;
 using Talvenor.Denglu;
 using UnityEngine;
 
@@ -420,28 +420,6 @@ public class HuoDongPanel : BasePanelManager
         InitSevenReward(true);
         InitSignReward(true);
         InitFirstPay();
-    }
-
-    //玩家本地活动数据
-    private logAcivityData getLogAcivity()
-    {
-        logAcivityData _acivitydata;
-        if (PlayerPrefs.HasKey(GamePrefs.playeracivitydata))
-        {
-            _acivitydata = Tools.JsonToObject<logAcivityData>(PlayerPrefs.GetString(GamePrefs.playeracivitydata));
-        }
-        else
-        {
-            _acivitydata = new logAcivityData();
-            _acivitydata.logsvenrewarddata = new logSevenRewardData();
-            _acivitydata.logsvenrewarddata.ResetlogSevenRewardData();
-            _acivitydata.logsignrewarddata = new logSignRewardData();
-            _acivitydata.logsignrewarddata.ResetlogSignRewardData();
-            _acivitydata.logfristpaydata = new logFristPayData();
-            _acivitydata.logtaskpackdata = new logTaskPackData();
-            _acivitydata.logpackrewarddata = new logPackRewardData();
-        }
-        return _acivitydata;
     }
 
     private bool IsItemHava(string _id)

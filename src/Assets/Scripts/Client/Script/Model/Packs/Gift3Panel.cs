@@ -1,5 +1,3 @@
-using Cross;
-using GameProto;
 using System.Collections.Generic;
 using Talvenor.Shop;
 using UnityEngine;

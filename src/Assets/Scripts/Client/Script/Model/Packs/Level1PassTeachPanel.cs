@@ -1,5 +1,3 @@
-using Cross;
-using GameProto;
 using System.Collections.Generic;
 using Talvenor.Z_Jiaoxue;
 using UnityEngine;

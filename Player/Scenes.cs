@@ -1,0 +1,105 @@
+// The scene table: for each scene the game loads, the objects at its root (a path of names), and the project's
+// scripts on them, as the Unity editor's scenes hold them. No art and no layout: a public field of object or
+// component type that the editor would have filled gets the scene object of that name, else a blank placeholder
+// child of that type; public arrays and lists start empty.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+namespace Player
+{
+    public static class Scenes
+    {
+        public static readonly Dictionary<string, string[]> Table = new Dictionary<string, string[]>
+        {
+            ["TGameGate"] = new[]
+            {
+                "TGameGateMannger: TGameGateMannger",
+                "SDKMannger: SDKMannger GameTimeSystem Global AudioManager UMengMannger",
+            },
+            ["TGameLoad"] = new[] { "UI Root/TGameLoad: TGameLoad" },
+            ["TGameChange"] = new[] { "UI Root/GameChangeScene: GameChangeScene" },
+            ["TGameMenu"] = new string[0],
+        };
+
+        public static void Build(string scene)
+        {
+            if (!Table.TryGetValue(scene, out string[] rows)) { Debug.LogError("Scene '" + scene + "' is not in the build."); return; }
+            var scripts = new List<MonoBehaviour>();
+            var made = new List<GameObject>();
+            foreach (string row in rows)
+            {
+                int colon = row.IndexOf(':');
+                GameObject go = MakePath(colon < 0 ? row : row.Substring(0, colon).Trim(), made);
+                if (colon < 0) continue;
+                foreach (string name in row.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                {
+                    Type type = FindType(name);
+                    if (type == null) { Debug.LogError("The referenced script (" + name + ") on " + go.name + " is missing!"); continue; }
+                    Component c = go.AddComponent(type);
+                    if (c is MonoBehaviour mb) scripts.Add(mb);
+                }
+            }
+            foreach (MonoBehaviour mb in scripts) FillFields(mb, made);
+        }
+
+        static GameObject MakePath(string path, List<GameObject> made)
+        {
+            Transform parent = null;
+            foreach (string part in path.Split('/'))
+            {
+                Transform found = null;
+                if (parent != null) found = parent.Find(part);
+                else foreach (GameObject r in made) if (r.transform.parent == null && r.name == part) found = r.transform;
+                if (found == null)
+                {
+                    var go = new GameObject(part);
+                    go.transform.SetParent(parent, false);
+                    made.Add(go);
+                    found = go.transform;
+                }
+                parent = found;
+            }
+            return parent.gameObject;
+        }
+
+        public static Type FindType(string name)
+        {
+            foreach (Assembly a in new[] { typeof(Scenes).Assembly, typeof(Engine).Assembly, Assembly.Load("Talvenor") })
+            {
+                Type t = a.GetType(name);
+                if (t != null) return t;
+            }
+            return null;
+        }
+
+        // What the editor's inspector would have filled: scene objects by the field's name, else placeholders.
+        public static void FillFields(MonoBehaviour mb, List<GameObject> made)
+        {
+            foreach (FieldInfo f in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                Type t = f.FieldType;
+                if (f.GetValue(mb) != null && !(f.GetValue(mb) is UnityEngine.Object o && !o)) continue;
+                if (t.IsArray) f.SetValue(mb, Array.CreateInstance(t.GetElementType(), 0));
+                else if (typeof(IList).IsAssignableFrom(t) && t.IsGenericType && !t.IsAbstract) f.SetValue(mb, Activator.CreateInstance(t));
+                else if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) f.SetValue(mb, Placeholder(mb, f.Name, t, made));
+            }
+        }
+
+        static object Placeholder(MonoBehaviour mb, string name, Type type, List<GameObject> made)
+        {
+            GameObject go = made.Find(g => g.name == name);
+            if (go == null)
+            {
+                go = new GameObject(name);
+                go.transform.SetParent(mb.transform, false);
+                made.Add(go);
+            }
+            if (type == typeof(GameObject)) return go;
+            if (type == typeof(Transform)) return go.transform;
+            return go.GetComponent(type) ?? (type.IsAbstract ? null : go.AddComponent(type));
+        }
+    }
+}

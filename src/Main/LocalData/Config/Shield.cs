@@ -1,0 +1,5 @@
+public class Shield : BaseConfDataClass
+{
+    public int id;
+    public string text;
+}

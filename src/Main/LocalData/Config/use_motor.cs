@@ -1,0 +1,5 @@
+public class use_motor : BaseConfDataClass
+{
+    public int dan;
+    public int motor;
+}

@@ -1,0 +1,5 @@
+public class use_role : BaseConfDataClass
+{
+    public int dan;
+    public int role;
+}

@@ -1,0 +1,25 @@
+public class Singleton<T> where T : class, new()
+{
+    private static T _instance;
+
+    public static T GetInstance()
+    {
+        if (_instance == null)
+        {
+            _instance = new T();
+        }
+        return _instance;
+    }
+
+    public static T Instance
+    {
+        get
+        {
+            return GetInstance();
+        }
+    }
+
+    public virtual void Init()
+    {
+    }
+}
