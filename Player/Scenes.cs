@@ -21,7 +21,7 @@ namespace Player
             },
             ["TGameLoad"] = new[] { "UI Root/TGameLoad: TGameLoad" },
             ["TGameChange"] = new[] { "UI Root/GameChangeScene: GameChangeScene" },
-            ["TGameMenu"] = new string[0],
+            ["TGameMenu"] = new[] { "MenuSceneStartUI: MenuSceneStartUI" },
         };
 
         public static void Build(string scene)

@@ -30,8 +30,8 @@ namespace Talvenor.FishBox
 			m_c1 = GetController("c1");
 			m_Aquarium_parts_01 = (GImage)GetChild("Aquarium_parts_01");
 			m_Aquarium_parts_02 = (GImage)GetChild("Aquarium_parts_02");
-			m_Aquarium_parts_01_2 = (GTextField)GetChild("Aquarium_parts_01");
-			m_Aquarium_parts_02_2 = (GTextField)GetChild("Aquarium_parts_02");
+			m_Aquarium_parts_01_2 = (GTextField)GetChildAt(2);
+			m_Aquarium_parts_02_2 = (GTextField)GetChildAt(3);
 			m_Aquarium_parts_03 = (GTextField)GetChild("Aquarium_parts_03");
 			m_Aquarium_parts_04 = (GImage)GetChild("Aquarium_parts_04");
 			m_Aquarium_parts_04_1 = (GImage)GetChild("Aquarium_parts_04_1");

@@ -78,7 +78,7 @@ public class GamingDaoJiShiMannger : MonoBehaviour {
 			return "GO";
 	}
 
-	public void onSetRock(float _time) {
+	public void onSetRock(float _time = -1) {
 		IsRock = true;
 		t_dieTime = _time;
 	}

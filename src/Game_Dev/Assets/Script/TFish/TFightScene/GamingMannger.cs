@@ -1367,7 +1367,7 @@ public class GamingMannger : MonoBehaviour
         iTween.RotateTo(propgold.gameObject, args1);
     }
 
-    public void setObstacleColliderData(TypeObstacle type, GameObstacle _obstacledata, int coilldertype)
+    public void setObstacleColliderData(TypeObstacle type, GameObstacle _obstacledata = null, int coilldertype = 0)
     {
         if (type == TypeObstacle.Obstacle_Null)
         {

@@ -17,7 +17,7 @@ public class BoxPanel : BasePanelManager
     protected long m_time;
 
     private SystemTools.VoidCallBack m_closeCallBack;
-    protected VoidCallBack[] m_allCallBack = new VoidCallBack[4];
+    protected SystemTools.BoolCallBack[] m_allCallBack = new SystemTools.BoolCallBack[4];
     public void SetCloseCallBack(SystemTools.VoidCallBack call)
     {
         m_closeCallBack += call;

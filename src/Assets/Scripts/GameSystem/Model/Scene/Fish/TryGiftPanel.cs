@@ -124,7 +124,7 @@ public class TryGiftPanel : BasePanelManager
         List<itemInfo> list = Singleton<ShopSystem>.GetInstance().BuyPropBox(m_giftId);
         for (int i = 0; i < list.Count; i++)
         {
-            switch (list[i].itemid.WhatId())
+            switch (SystemTools.WhatId(list[i].itemid))
             {
                 case IdType.ITEM:
                     item.Add(list[i]);
