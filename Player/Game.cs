@@ -15,6 +15,7 @@ namespace Player
         public static void Boot(string dataFolder)
         {
             Engine.SceneBuilder = Scenes.Build;
+            Resources.PrefabBuilder = Scenes.BuildPrefab;
             Engine.Reset(dataFolder);
             Engine.LoadNow("TGameGate");
             Engine.RunSeconds(Engine.FrameTime * FramesAfterCommand);

@@ -1,7 +1,8 @@
 // The scene table: for each scene the game loads, the objects at its root (a path of names), and the project's
 // scripts on them, as the Unity editor's scenes hold them. No art and no layout: a public field of object or
 // component type that the editor would have filled gets the scene object of that name, else a blank placeholder
-// child of that type; public arrays and lists start empty.
+// child of that type; public arrays and lists start empty. Prefabs that Resources loads get their objects and
+// scripts the same way; anything else is a blank placeholder.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,15 +25,30 @@ namespace Player
             ["TGameMenu"] = new[] { "MenuSceneStartUI: MenuSceneStartUI" },
         };
 
+        // Prefabs loaded through Resources: path → rows as in a scene, relative to the prefab ("" is its root).
+        public static readonly Dictionary<string, string[]> Prefabs = new Dictionary<string, string[]>
+        {
+        };
+
         public static void Build(string scene)
         {
             if (!Table.TryGetValue(scene, out string[] rows)) { Debug.LogError("Scene '" + scene + "' is not in the build."); return; }
+            Fill(rows, null);
+        }
+
+        public static void BuildPrefab(string path, GameObject prefab)
+        {
+            if (Prefabs.TryGetValue(path, out string[] rows)) Fill(rows, prefab);
+        }
+
+        static void Fill(string[] rows, GameObject prefab)
+        {
             var scripts = new List<MonoBehaviour>();
             var made = new List<GameObject>();
             foreach (string row in rows)
             {
                 int colon = row.IndexOf(':');
-                GameObject go = MakePath(colon < 0 ? row : row.Substring(0, colon).Trim(), made);
+                GameObject go = MakePath(colon < 0 ? row : row.Substring(0, colon).Trim(), prefab, made);
                 if (colon < 0) continue;
                 foreach (string name in row.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
                 {
@@ -42,25 +58,27 @@ namespace Player
                     if (c is MonoBehaviour mb) scripts.Add(mb);
                 }
             }
-            foreach (MonoBehaviour mb in scripts) FillFields(mb, made);
+            foreach (MonoBehaviour mb in scripts) FillFields(mb, prefab, made);
         }
 
-        static GameObject MakePath(string path, List<GameObject> made)
+        static GameObject NewObject(string name, Transform parent, GameObject prefab, List<GameObject> made)
         {
-            Transform parent = null;
+            GameObject go = prefab != null ? Resources.NewAsset(name) : new GameObject(name);
+            go.transform.SetParent(parent, false);
+            made.Add(go);
+            return go;
+        }
+
+        static GameObject MakePath(string path, GameObject prefab, List<GameObject> made)
+        {
+            Transform parent = prefab != null ? prefab.transform : null;
+            if (path.Length == 0) return prefab;
             foreach (string part in path.Split('/'))
             {
                 Transform found = null;
                 if (parent != null) found = parent.Find(part);
                 else foreach (GameObject r in made) if (r.transform.parent == null && r.name == part) found = r.transform;
-                if (found == null)
-                {
-                    var go = new GameObject(part);
-                    go.transform.SetParent(parent, false);
-                    made.Add(go);
-                    found = go.transform;
-                }
-                parent = found;
+                parent = found ?? NewObject(part, parent, prefab, made).transform;
             }
             return parent.gameObject;
         }
@@ -76,7 +94,7 @@ namespace Player
         }
 
         // What the editor's inspector would have filled: scene objects by the field's name, else placeholders.
-        public static void FillFields(MonoBehaviour mb, List<GameObject> made)
+        public static void FillFields(MonoBehaviour mb, GameObject prefab, List<GameObject> made)
         {
             foreach (FieldInfo f in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
@@ -84,19 +102,13 @@ namespace Player
                 if (f.GetValue(mb) != null && !(f.GetValue(mb) is UnityEngine.Object o && !o)) continue;
                 if (t.IsArray) f.SetValue(mb, Array.CreateInstance(t.GetElementType(), 0));
                 else if (typeof(IList).IsAssignableFrom(t) && t.IsGenericType && !t.IsAbstract) f.SetValue(mb, Activator.CreateInstance(t));
-                else if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) f.SetValue(mb, Placeholder(mb, f.Name, t, made));
+                else if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) f.SetValue(mb, Placeholder(mb, f.Name, t, prefab, made));
             }
         }
 
-        static object Placeholder(MonoBehaviour mb, string name, Type type, List<GameObject> made)
+        static object Placeholder(MonoBehaviour mb, string name, Type type, GameObject prefab, List<GameObject> made)
         {
-            GameObject go = made.Find(g => g.name == name);
-            if (go == null)
-            {
-                go = new GameObject(name);
-                go.transform.SetParent(mb.transform, false);
-                made.Add(go);
-            }
+            GameObject go = made.Find(g => g.name == name) ?? NewObject(name, mb.transform, prefab, made);
             if (type == typeof(GameObject)) return go;
             if (type == typeof(Transform)) return go.transform;
             return go.GetComponent(type) ?? (type.IsAbstract ? null : go.AddComponent(type));

@@ -15,10 +15,18 @@ namespace UnityEngine
 
     public static class Resources
     {
+        static Resources() { Engine.Resetting += () => placeholders.Clear(); }
+
         static readonly string[] textKinds = { ".xml", ".txt", ".json", ".bytes", ".csv" };
         static readonly Dictionary<string, Object> placeholders = new Dictionary<string, Object>();
 
         public static string Folder { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
+
+        // The start fills a prefab's placeholder with the objects and scripts the game expects on it.
+        public static Action<string, GameObject> PrefabBuilder;
+
+        // An object outside the scene, as a prefab's parts are.
+        public static GameObject NewAsset(string name) { return new GameObject(name, true); }
 
         static TextAsset LoadText(string path)
         {
@@ -41,9 +49,10 @@ namespace UnityEngine
             string key = type.Name + ":" + path;
             if (placeholders.TryGetValue(key, out Object asset)) return asset;
             asset = type == typeof(GameObject) || type == typeof(Object)
-                ? new GameObject(Path.GetFileName(path), true)
+                ? NewAsset(Path.GetFileName(path))
                 : (Object)Activator.CreateInstance(type, true);
             asset.name = Path.GetFileName(path);
+            if (asset is GameObject prefab) PrefabBuilder?.Invoke(path, prefab);
             placeholders[key] = asset;
             return asset;
         }
