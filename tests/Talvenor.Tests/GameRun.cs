@@ -14,7 +14,7 @@ namespace Talvenor.Tests
     // game's assemblies, as a new start of the player would: `if (InFreshGame()) return;` opens every test.
     public abstract class GameRun : IDisposable
     {
-        static bool fresh;
+        static bool fresh = false;
         protected readonly string SaveFolder = Path.Combine(Path.GetTempPath(), "talvenor-" + Guid.NewGuid().ToString("N"));
 
         class GameContext : AssemblyLoadContext
