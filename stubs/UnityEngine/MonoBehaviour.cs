@@ -62,7 +62,7 @@ namespace UnityEngine
             MethodInfo m = Engine.FindMessage(GetType(), methodName);
             if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
             object[] args = m.GetParameters().Length == 0 ? null : new object[] { value };
-            return Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, args), methodName);
+            return Engine.StartCoroutine(this, (IEnumerator)Engine.RunMessage(this, m, args), methodName);
         }
 
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
