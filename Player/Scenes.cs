@@ -28,6 +28,10 @@ namespace Player
         // Prefabs loaded through Resources: path → rows as in a scene, relative to the prefab ("" is its root).
         public static readonly Dictionary<string, string[]> Prefabs = new Dictionary<string, string[]>
         {
+            ["modelPref/ShowFish/Fish_01"] = new[] { ": FishAction UnityEngine.BoxCollider2D" },
+            ["modelPref/ShowFish/Fish_02"] = new[] { ": FishAction UnityEngine.BoxCollider2D" },
+            ["modelPref/ShowFish/Fish_03"] = new[] { ": FishAction UnityEngine.BoxCollider2D" },
+            ["modelPref/ShowFish/Fish_04"] = new[] { ": FishAction UnityEngine.BoxCollider2D" },
         };
 
         public static void Build(string scene)
