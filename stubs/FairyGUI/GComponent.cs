@@ -188,12 +188,14 @@ namespace FairyGUI
 
         public void ScrollToView(int index, bool ani = false)
         {
+            if (Turn(index - _first)) return;
             GObject item = GetChildAt(index);
             scrollPane.SetPos(item.x, item.y);
         }
 
         public int GetFirstChildInView()
         {
+            if (_loop) return _first;
             for (int i = 0; i < numChildren; i++)
             {
                 GObject c = GetChildAt(i);
@@ -203,7 +205,24 @@ namespace FairyGUI
         }
 
         public void SetVirtual() { }
-        public void SetVirtualAndLoop() { }
+        public void SetVirtualAndLoop() { _loop = true; }
+
+        // A looping list turns round its items: its first child is always the first item in view.
+        bool _loop;
+        int _first;
+
+        internal bool Turn(int step)
+        {
+            if (!_loop || numChildren == 0) return false;
+            for (int i = 0; i < Math.Abs(step); i++)
+            {
+                if (step > 0) AddChild(GetChildAt(0));
+                else AddChildAt(GetChildAt(numChildren - 1), 0);
+            }
+            _first = ((_first + step) % numChildren + numChildren) % numChildren;
+            scrollPane.SetPos(scrollPane.posX, scrollPane.posY);
+            return true;
+        }
 
         internal void ClickItem(GObject item)
         {
@@ -238,8 +257,8 @@ namespace FairyGUI
 
         public float percY { get { float m = MaxY; return m > 0 ? posY / m : 0; } set { SetPos(posX, value * MaxY); } }
 
-        public void ScrollLeft(float ratio, bool ani) { SetPos(posX - scrollStep * ratio, posY); }
-        public void ScrollRight(float ratio, bool ani) { SetPos(posX + scrollStep * ratio, posY); }
+        public void ScrollLeft(float ratio, bool ani) { if (!(owner is GList list && list.Turn(-1))) SetPos(posX - scrollStep * ratio, posY); }
+        public void ScrollRight(float ratio, bool ani) { if (!(owner is GList list && list.Turn(1))) SetPos(posX + scrollStep * ratio, posY); }
         public void ScrollBottom() { SetPos(posX, MaxY); }
 
         internal void SetPos(float xv, float yv)
