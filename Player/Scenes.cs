@@ -25,6 +25,10 @@ namespace Player
             ["TGameMenu"] = new[] { "MenuSceneStartUI: MenuSceneStartUI" },
         };
 
+        // The show models of the role and boat screens: the role's actions on its model, the boat's turning.
+        static readonly string[] ShowRole = { "model: ToolsRoleAction", ": RoleAction" };
+        static readonly string[] ShowMotor = { ": MotorAction" };
+
         // Prefabs loaded through Resources: path → rows as in a scene, relative to the prefab ("" is its root).
         public static readonly Dictionary<string, string[]> Prefabs = new Dictionary<string, string[]>
         {
@@ -32,6 +36,12 @@ namespace Player
             ["modelPref/ShowFish/Fish_02"] = new[] { ": FishAction UnityEngine.BoxCollider2D" },
             ["modelPref/ShowFish/Fish_03"] = new[] { ": FishAction UnityEngine.BoxCollider2D" },
             ["modelPref/ShowFish/Fish_04"] = new[] { ": FishAction UnityEngine.BoxCollider2D" },
+            ["modelPref/ShowRole/Talvenor_01"] = ShowRole, ["modelPref/ShowRole/Talvenor_02"] = ShowRole,
+            ["modelPref/ShowRole/Talvenor_03"] = ShowRole, ["modelPref/ShowRole/Angela_02"] = ShowRole,
+            ["modelPref/ShowRole/Angela_03"] = ShowRole, ["modelPref/ShowRole/Rob_02"] = ShowRole,
+            ["modelPref/ShowRole/Explorer_02"] = ShowRole, ["modelPref/ShowRole/Builder_02"] = ShowRole,
+            ["modelPref/ShowMotor/Motor_01"] = ShowMotor, ["modelPref/ShowMotor/Motor_03"] = ShowMotor,
+            ["modelPref/ShowMotor/Motor_04"] = ShowMotor, ["modelPref/ShowMotor/Motor_05"] = ShowMotor,
         };
 
         public static void Build(string scene)
