@@ -1,5 +1,6 @@
 // The start's commands: wait, click, key, touch and screen, as the Unity player would feed them to the game.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -114,11 +115,20 @@ namespace Player
                 sb.Append(' ', depth * 2).Append(string.IsNullOrEmpty(child.name) ? i.ToString() : child.name).Append(' ').Append(Kind(child));
                 if (!string.IsNullOrEmpty(child.text)) sb.Append(" \"").Append(child.text).Append('"');
                 if (!string.IsNullOrEmpty(child.icon)) sb.Append(" icon=").Append(child.icon);
+                if (child.displayObject is GoWrapper w && w.wrapTarget) sb.Append(" holds=").Append(Held(w.wrapTarget));
                 if (child is GComponent c)
                     foreach (Controller ctrl in c.Controllers) sb.Append(' ').Append(ctrl.name).Append('=').Append(ctrl.selectedPage);
                 sb.AppendLine();
                 if (child is GComponent inner) Describe(inner, depth + 1, sb);
             }
+        }
+
+        // A model shown in a graph: the wrapped object and the objects under it.
+        static string Held(GameObject go)
+        {
+            var names = new List<string>();
+            foreach (Transform t in go.transform) if (t && t.gameObject.activeSelf) names.Add(t.name);
+            return names.Count == 0 ? go.name : go.name + "[" + string.Join(",", names) + "]";
         }
 
         static string Kind(GObject obj)

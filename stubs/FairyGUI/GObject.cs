@@ -16,7 +16,7 @@ namespace FairyGUI
         public GComponent parent { get; internal set; }
         public PackageItem packageItem { get; internal set; }
         public string resourceURL { get { return packageItem?.url; } }
-        public DisplayObject displayObject { get; }
+        public DisplayObject displayObject { get; protected set; }
         public bool isDisposed { get; private set; }
         public bool visible { get; set; } = true;
         public bool grayed { get; set; }
@@ -102,7 +102,8 @@ namespace FairyGUI
         public NTexture texture { get; set; }
     }
 
-    // Holds a native object (a GoWrapper around a model or effect); it is disposed when replaced or with the graph.
+    // Holds a native object (a GoWrapper around a model or effect), shown as its displayObject; it is disposed when
+    // replaced or with the graph.
     public class GGraph : GObject
     {
         DisplayObject nativeObject;
@@ -111,6 +112,7 @@ namespace FairyGUI
         {
             if (nativeObject != null && nativeObject != obj) nativeObject.Dispose();
             nativeObject = obj;
+            if (obj != null) displayObject = obj;
         }
 
         public override void Dispose()
