@@ -23,6 +23,7 @@ namespace UnityEngine
             {
                 case "Pay":
                     string id = args.Length > 0 ? Convert.ToString(args[0]) : "";
+                    Debug.Log("Billing: Pay " + id + " -> " + (answersPaid ? "paySucessful" : "payFail"));
                     Answer(answersPaid ? "paySucessful" : "payFail", id);
                     break;
                 case "startVideoActivity":
