@@ -70,6 +70,7 @@ public class GetPropPanel : BasePanelManager
 			{
 				case IdType.ITEM:
 					item.Add(prop[i]);
+					Singleton<ItemSystem>.GetInstance().PlusItem(prop[i].itemid, prop[i].itemnum);
 					break;
 				case IdType.NOTHING:
 					Debug.Log("id填写错误！" + prop[i].itemid);
