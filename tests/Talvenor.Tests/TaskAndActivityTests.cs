@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+namespace Talvenor.Tests
+{
+    public class TaskAndActivityTests : GameRun
+    {
+        const string ToMenu = "wait 11\nclick CoverPanel/Cover_ban/Cover_07\nwait 3\n";
+        const string Activity = "HuoDongPanel/Huodong_main_1/";
+        const string SevenDayLogin = "click " + Activity + "buttonlist/1\nclick " + Activity + "Huodong_main_qr/Open_08\nwait 1\n";
+
+        // Starts with a save holding the given keys and values, if any, and goes through the intro to the menu.
+        void BootToMenu(params string[] save)
+        {
+            Engine.Reset(SaveFolder);
+            for (int i = 0; i < save.Length; i += 2) PlayerPrefs.SetString(save[i], save[i + 1]);
+            PlayerPrefs.Save();
+            Boot();
+            Run(ToMenu);
+        }
+
+        // Progress at the end of a run, saved as GameOverMannger saves it.
+        static void FinishTodaysGroup()
+        {
+            GameTaskData data = Tools.getTaskData();
+            foreach (GameTaskItemData item in data.taskList)
+            {
+                item.usinglongTime = ReadXml.Instance.m_dailytask[item.taskId].task_need;
+                item.IsGoOver = true;
+            }
+            GamePrefs.setPrefData(GamePrefs.playertaskdata, Tools.ObjectToJson(data));
+        }
+
+        static int Have(int item) { return Singleton<ItemSystem>.GetInstance().GetItemData(item).m_haveNum; }
+
+        [Fact]
+        public void AFinishedTaskGroupsRewardIsGrantedOnce()
+        {
+            if (InFreshGame()) return;
+            BootToMenu();
+            random_item reward = TaskSystem.GetInstance().GetAllPropInfo()[0].m_propInfo;
+            int before = Have(reward.item_id);
+            Run("click NewMainPanel/Task_Button_new\nclick TaskPanel/task/btn_get\nclick FishPropPanel/fish_tanchu_1/button_04\nclick TaskPanel/task/Task_Eject_new/Task_Eject_10\nwait 1");
+            Assert.Equal(before, Have(reward.item_id));
+
+            FinishTodaysGroup();
+            Assert.Contains("单局坚持60秒(60/60)", Run("click NewMainPanel/Task_Button_new\nscreen"));
+            string screen = Run("click TaskPanel/task/btn_get\nclick TaskPanel/task/btn_get\nclick TaskPanel/task/list_jiangli/0\nwait 1\nscreen");
+
+            Assert.Equal(before + reward.item_count, Have(reward.item_id));
+            Assert.Contains("panel FishPropPanel", screen);
+            Assert.Contains("今日第（2/4）组任务", screen);
+            GameTaskData data = Tools.getTaskData();
+            Assert.Equal((2, 1), (data.currentTaskGround, data.OverGroundList.Count));
+        }
+
+        [Fact]
+        public void AllFourGroupsOfTheDayCanBeCollected()
+        {
+            if (InFreshGame()) return;
+            BootToMenu();
+            for (int group = 1; group <= 4; group++)
+            {
+                FinishTodaysGroup();
+                Run("click NewMainPanel/Task_Button_new\nclick TaskPanel/task/btn_get\nclick FishPropPanel/fish_tanchu_1/button_04\nclick TaskPanel/task/Task_Eject_new/Task_Eject_10\nwait 1");
+            }
+            Assert.All(TaskSystem.GetInstance().GetAllPropInfo(), prop => Assert.True(prop.m_get));
+            Assert.True(Tools.IsOverAllGraoundTask());
+        }
+
+        [Fact]
+        public void ANewDayStartsTheTasksAndTheirRewardsAnew()
+        {
+            if (InFreshGame()) return;
+            var yesterday = new GameTaskData { currentTaskGround = 2, logTime = DateTime.Now.AddDays(-1).Ticks };
+            yesterday.OverGroundList.Add(1);
+            var got = new List<TaskPropData> { new TaskPropData(new random_item { item_id = 102, item_count = 500 }, true) };
+            BootToMenu(GamePrefs.playertaskdata, Tools.ObjectToJson(yesterday), GamePrefs.taskprop, Tools.ObjectToJson(got));
+
+            string screen = Run("click NewMainPanel/Task_Button_new\nscreen");
+            Assert.Contains("今日第（1/4）组任务", screen);
+            Assert.Contains("单局坚持60秒(0/60)", screen);
+            Assert.Equal(4, TaskSystem.GetInstance().GetAllPropInfo().Count);
+            Assert.All(TaskSystem.GetInstance().GetAllPropInfo(), prop => Assert.False(prop.m_get || prop.m_canGet));
+        }
+
+        [Fact]
+        public void TheSevenDayLoginGrantsDayOneThenDayTwoOnTheNextDay()
+        {
+            if (InFreshGame()) return;
+            BootToMenu();
+            SevenDayData day1 = Singleton<SevenDaySystem>.GetInstance().GetPropInfo()[0];
+            int before = Have(day1.propInfo.itemid);
+            Assert.Contains("panel FishPropPanel", Run("click NewMainPanel/btn_recharge\n" + SevenDayLogin + "screen"));
+            Assert.Equal(before + day1.propInfo.itemnum, Have(day1.propInfo.itemid));
+            Assert.Contains("今天您已经领取过了", Run("click " + Activity + "Huodong_main_qr/Open_08\nwait 1\nscreen"));
+            Assert.Equal(before + day1.propInfo.itemnum, Have(day1.propInfo.itemid));
+
+            // The next day's start finds the seven days begun a day earlier.
+            Player.Game.Quit();
+            PlayerPrefs.SetString(GamePrefs.sevenstarttime, (long.Parse(PlayerPrefs.GetString(GamePrefs.sevenstarttime)) - 24 * 3600).ToString());
+            PlayerPrefs.Save();
+            Boot();
+            Run("wait 11");
+            SevenDayData day2 = Singleton<SevenDaySystem>.GetInstance().GetPropInfo()[1];
+            before = Have(day2.propInfo.itemid);
+            Run("click NewMainPanel/btn_recharge\n" + SevenDayLogin);
+            Assert.Equal(before + day2.propInfo.itemnum, Have(day2.propInfo.itemid));
+            Assert.Equal((SevenPropType.GOT, SevenPropType.GOT), (Singleton<SevenDaySystem>.GetInstance().GetPropInfo()[0].m_type, day2.m_type));
+        }
+
+        [Fact]
+        public void TheActivityCentreKeepsItsLocalTabsAndRefusesAnUnpaidVip()
+        {
+            if (InFreshGame()) return;
+            BootToMenu();
+            int motor = Singleton<PlayerInfoSystem>.GetInstance().UsingMotor;
+            string screen = Run("click NewMainPanel/sign\nwait 1\nclick " + Activity + "n42/Open_12\nwait 1\nscreen");
+
+            Assert.Null(Global.Instance.getAcivityEventData);
+            foreach (string tab in new[] { "huodong_button_vip ", "huodong_button_seven ", "huodong_button_cz " }) Assert.Contains(tab, screen);
+            foreach (string tab in new[] { "seven2", "qdjl", "lbtj", "lbrw", "dhm", "yxgg" }) Assert.DoesNotContain("huodong_button_" + tab, screen);
+            Assert.DoesNotContain("恭喜您获得了vip", screen);
+            Assert.False(Singleton<PlayerInfoSystem>.GetInstance().IsVip);
+            Assert.Equal(motor, Singleton<PlayerInfoSystem>.GetInstance().UsingMotor);
+        }
+
+        [Fact]
+        public void TheFirstRechargeGiftWaitsForARechargeAndIsGrantedOnce()
+        {
+            if (InFreshGame()) return;
+            BootToMenu();
+            int gold = Have(102), diamonds = Have(101);
+            const string buy = "click " + Activity + "Huodong_main_sc/Open_06\nwait 1\n";
+            Run("click NewMainPanel/btn_recharge\nclick " + Activity + "buttonlist/2\n" + buy);
+            Assert.Equal((gold, diamonds), (Have(102), Have(101)));
+
+            SystemTools.MoneyIsGone(MoneyType.RMB, 6);  // as a paid purchase in the shop records it
+            Run(buy + "click FishPropPanel/fish_tanchu_1/button_04\nwait 1\n" + buy);
+            Assert.Equal((gold + 10000, diamonds + 100), (Have(102), Have(101)));
+            Assert.True(Singleton<RoleSystem>.GetInstance().RoleIsHave(701003));
+        }
+
+        [Fact]
+        public void APaidVipCollectsTheDailyGoldDiamondsAndBox()
+        {
+            if (InFreshGame()) return;
+            BootToMenu();
+            AndroidJavaObject.AnswerPaidForTests(true);
+            int gold = Have(102), diamonds = Have(101);
+            const string vip = "click " + Activity + "n42/";
+            Run("click NewMainPanel/btn_recharge\n" + vip + "Open_12\nwait 1");
+            Assert.True(Singleton<PlayerInfoSystem>.GetInstance().IsVip);
+
+            string screen = Run(vip + "Huodong_main_vipban_01/Open_10\n" + vip + "Huodong_main_vipban_02/Open_10\n" + vip + "Huodong_main_vipban_03/Open_13\nwait 1\nscreen");
+            Assert.Equal((gold + 2888, diamonds + 5), (Have(102), Have(101)));
+            Assert.Contains("panel BoxPropPanel", screen);
+            VipSystem system = Singleton<VipSystem>.GetInstance();
+            Assert.True(system.GetGold && system.GetDiamond && system.OpenBox);
+        }
+    }
+}
