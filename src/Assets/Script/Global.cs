@@ -30,7 +30,8 @@ public class Global : MonoBehaviour
     //测试用: 结算时直接完成当前任务
     public bool IsOverCurrentTask = false;
 
-    public GameModelType currentGameModelType = GameModelType.GameModelType_Normal;
+    //还没有玩过一局时不是排位赛, 主界面不展示结算
+    public GameModelType currentGameModelType = GameModelType.GameModelType_Adventure;
     public string currentAdventureId = string.Empty;
     public int CurrentSceneId = 1;
     public int getEndlessOverScore;
