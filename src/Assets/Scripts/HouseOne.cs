@@ -50,13 +50,13 @@ public class HouseOne : MonoBehaviour
 			}
 			this.HideKindBuild(objName);
 		}
-		Material[] materials = this.m_allObj[objName].GetComponentInChildren<Renderer>().materials;
+		Material[] materials = this.m_allObj[objName].GetComponentInChildren<Renderer>(true).materials;
 		for (int i = 0; i < materials.Length; i++)
 		{
 			materials[i] = material;
 		}
 		this.m_allObj[objName].SetActive(!normal);
-		this.m_allObj[objName].GetComponentInChildren<Renderer>().materials = materials;
+		this.m_allObj[objName].GetComponentInChildren<Renderer>(true).materials = materials;
 	}
 
 	public void HideKindBuild(string objName)

@@ -65,13 +65,13 @@ public class HouseThree : MonoBehaviour
                 }
             }
         }
-        Material[] mtls =m_allObj[objName].GetComponentInChildren<Renderer>().materials;
+        Material[] mtls =m_allObj[objName].GetComponentInChildren<Renderer>(true).materials;
         for (int i = 0; i < mtls.Length; i++)
         {
             mtls[i] = mtl;
         }
         m_allObj[objName].SetActive(!normal);
-        m_allObj[objName].GetComponentInChildren<Renderer>().materials = mtls;
+        m_allObj[objName].GetComponentInChildren<Renderer>(true).materials = mtls;
     }
 
 	// Use this for initialization

@@ -49,13 +49,13 @@ public class HouseTwo : MonoBehaviour
             }
             HideKindBuild(objName);
         }
-        Material[] mtls = m_allObj[objName].GetComponentInChildren<Renderer>().materials;
+        Material[] mtls = m_allObj[objName].GetComponentInChildren<Renderer>(true).materials;
         for (int i = 0; i < mtls.Length; i++)
         {
             mtls[i] = mtl;
         }
         m_allObj[objName].SetActive(!normal);
-        m_allObj[objName].GetComponentInChildren<Renderer>().materials = mtls;
+        m_allObj[objName].GetComponentInChildren<Renderer>(true).materials = mtls;
     }
 
     public void HideKindBuild(string objName)
