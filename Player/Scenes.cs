@@ -23,6 +23,30 @@ namespace Player
             ["TGameLoad"] = new[] { "UI Root/TGameLoad: TGameLoad" },
             ["TGameChange"] = new[] { "UI Root/GameChangeScene: GameChangeScene" },
             ["TGameMenu"] = new[] { "MenuSceneStartUI: MenuSceneStartUI" },
+            // The houses' parts are named from the pool table (PoolInfo.model_name).
+            ["FishPool"] = new[]
+            {
+                "House/collect_012a: UnityEngine.MeshRenderer BuildAction",
+                "House/collect_013a: UnityEngine.MeshRenderer BuildAction",
+                "House/collect_004: UnityEngine.MeshRenderer BuildAction",
+                "House/collect_012b: UnityEngine.MeshRenderer BuildAction",
+                "House/collect_012c: UnityEngine.MeshRenderer BuildAction",
+                "House: HouseOne",
+                "House2/collect_112a: UnityEngine.MeshRenderer BuildAction",
+                "House2/collect_113a: UnityEngine.MeshRenderer BuildAction",
+                "House2/collect_101: UnityEngine.MeshRenderer BuildAction",
+                "House2/collect_112b: UnityEngine.MeshRenderer BuildAction",
+                "House2/collect_112c: UnityEngine.MeshRenderer BuildAction",
+                "House2: HouseTwo",
+                "House3/collect_212a: UnityEngine.MeshRenderer BuildAction",
+                "House3/collect_213a: UnityEngine.MeshRenderer BuildAction",
+                "House3/collect_203: UnityEngine.MeshRenderer BuildAction",
+                "House3/collect_212b: UnityEngine.MeshRenderer BuildAction",
+                "House3/collect_212c: UnityEngine.MeshRenderer BuildAction",
+                "House3: HouseThree",
+                "FishSceneStartUI: FishSceneStartUI",
+                "GameCamera: UnityEngine.Camera PoolSceneManager",
+            },
         };
 
         // The show models of the role and boat screens: the role's actions on its model, the boat's turning.
@@ -32,6 +56,9 @@ namespace Player
         // Prefabs loaded through Resources: path → rows as in a scene, relative to the prefab ("" is its root).
         public static readonly Dictionary<string, string[]> Prefabs = new Dictionary<string, string[]>
         {
+            ["modelPref/ShowRole/Hero_hammer1"] = new[] { "hammer: UnityEngine.Animation HammerAction" },
+            ["modelPref/ShowRole/Hero_hammer2"] = new[] { "hammer: UnityEngine.Animation HammerAction" },
+            ["modelPref/ShowRole/Hero_hammer3"] = new[] { "hammer: UnityEngine.Animation HammerAction" },
             ["modelPref/ShowFish/Fish_01"] = new[] { ": FishAction UnityEngine.BoxCollider2D" },
             ["modelPref/ShowFish/Fish_02"] = new[] { ": FishAction UnityEngine.BoxCollider2D" },
             ["modelPref/ShowFish/Fish_03"] = new[] { ": FishAction UnityEngine.BoxCollider2D" },
