@@ -69,6 +69,7 @@ namespace Player
             ["modelPref/ShowRole/Explorer_02"] = ShowRole, ["modelPref/ShowRole/Builder_02"] = ShowRole,
             ["modelPref/ShowMotor/Motor_01"] = ShowMotor, ["modelPref/ShowMotor/Motor_03"] = ShowMotor,
             ["modelPref/ShowMotor/Motor_04"] = ShowMotor, ["modelPref/ShowMotor/Motor_05"] = ShowMotor,
+            ["modelPref/ShowBox/box_01"] = new[] { "box_01/Bone001/bag_blue1", "box_01/Bone001/bag_blue2" },
         };
 
         public static void Build(string scene)
