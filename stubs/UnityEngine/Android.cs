@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's Android bridge (AndroidJavaClass/AndroidJavaObject). There is no Java side: the
 // billing and ad services behind it answer unpaid and no-ad. A `Pay` call is answered by the message `payFail` to
-// the SDK object, a video-ad call by `getVideoADResult("false")`; other calls do nothing and return defaults.
+// the SDK object, a video-ad call by `getVideoADResult("false")`; `exitGame` quits the player; other calls do nothing
+// and return defaults.
 using System;
 
 namespace UnityEngine
@@ -30,6 +31,9 @@ namespace UnityEngine
                 case "startInterstitialActivity":
                     if (methodName == "startVideoActivity" || (args.Length > 0 && Convert.ToInt32(args[0]) == 1))
                         Answer("getVideoADResult", "false");
+                    break;
+                case "exitGame":
+                    Application.Quit();
                     break;
             }
         }
