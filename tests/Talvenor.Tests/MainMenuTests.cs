@@ -66,6 +66,8 @@ namespace Talvenor.Tests
                 { "m_Info", "HelpPanel", "talk_help_1/Rank_08" },
                 { "sign", "HuoDongPanel", "Huodong_main_1/buttonclose" },
                 { "btn_recharge", "HuoDongPanel", "Huodong_main_1/buttonclose" },
+                { "graph_touchRole", "PeoplePanel", "People_01/Chest_Title_02_02" },
+                { "graph_touchMotor", "MotorUpPanel", "People_01/Chest_Title_02_02" },
                 { "Main_11\nwait 2\nclick NewMainPanel/n100", "MapPanel", "button_close" },
             };
             for (int i = 0; i < screens.GetLength(0); i++)
@@ -75,8 +77,8 @@ namespace Talvenor.Tests
                 string back = Run("click " + panel + "/" + screens[i, 2] + "\nwait 2\nscreen");
                 Assert.True(!back.Contains("panel " + panel) && back.Contains("panel NewMainPanel"), panel);
             }
-            Run("click NewMainPanel/Main_12\nwait 2\nclick NewMainPanel/Main_12\nwait 3");
-            Assert.Equal("FishPool", Engine.CurrentScene);
+            Assert.Contains("panel FishMainPanel", Run("click NewMainPanel/Main_12\nwait 2\nclick NewMainPanel/Main_12\nwait 6\nscreen"));
+            Assert.Contains("panel NewMainPanel", Run("click FishMainPanel/btn_left\nwait 8\nscreen"));
         }
 
         [Fact]
