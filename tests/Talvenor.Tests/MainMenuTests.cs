@@ -233,6 +233,7 @@ namespace Talvenor.Tests
             Assert.DoesNotContain("panel TeachPanel", Run("click TeachPanel\nwait 1\nscreen"));
             Assert.Contains("\"m_box\":true", PlayerPrefs.GetString(GamePrefs.teachdata));
             Assert.Contains(teach.GetTeachPlit(9).desc, Run("click BoxPanel/Chest_02/Chest_Title_01_03\nwait 3\nscreen"));
+            Assert.Contains("panel FishPanel", Run("click TeachPanel/Jiaoxue_02\nwait 3\nscreen"));
         }
     }
 }
