@@ -219,14 +219,44 @@ namespace Talvenor.Tests
             Assert.Empty(Boxes.OpenFreeBox());
         }
 
+        // A won race from the start button, its run's end left as the run leaves it, and its result closed.
+        void WinARace()
+        {
+            Run("click NewMainPanel/Main_10\nwait 7.5");
+            Global.Instance.getEndlessOverScore = 100000;
+            Tools.LoadScene("TGameMenu");
+            Run("wait 3\nclick NewResultPanel\nwait 3");
+        }
+
         [Fact]
-        public void TheBoxTutorialStartsTheMissionBoxAndThenLeadsToTheAquarium()
+        public void AfterARaceTheMissionTutorialShowsTheTasksAndThenTheFishPool()
+        {
+            if (InFreshGame()) return;
+            BootReturning(new TeachData { m_firstGame = true, m_box = true, m_rank = true, m_mission = false });
+            WinARace();
+            TeachSystem teach = Singleton<TeachSystem>.GetInstance();
+            Assert.Contains(teach.GetTeachPlit(3).desc, Run("wait 2\nscreen"));
+            string tasks = Run("click TeachPanel/Jiaoxue_03\nwait 2\nscreen");
+            Assert.Contains("panel TaskPanel", tasks);
+            Assert.Contains(teach.GetTeachPlit(4).desc, tasks);
+            string pool = Run("click TeachPanel/Jiaoxue_01\nwait 2\nscreen");
+            Assert.DoesNotContain("panel TaskPanel", pool);
+            Assert.Contains(teach.GetTeachPlit(50).desc, pool);
+            Assert.Contains("\"m_mission\":true", PlayerPrefs.GetString(GamePrefs.teachdata));
+            Run("click TeachPanel/Jiaoxue_01\nwait 5");
+            Assert.Equal("FishPool", Engine.CurrentScene);
+        }
+
+        [Fact]
+        public void AfterARaceTheBoxTutorialStartsTheMissionBoxAndThenLeadsToTheAquarium()
         {
             if (InFreshGame()) return;
             BootReturning(new TeachData { m_firstGame = true, m_rank = true, m_fish = false }, null, 1);
             Singleton<FishSystem>.GetInstance().GetAllData()[0].m_have = true;
+            WinARace();
             TeachSystem teach = Singleton<TeachSystem>.GetInstance();
-            Assert.Contains(teach.GetTeachPlit(6).desc, Run("click NewMainPanel/Main_05\nwait 3\nscreen"));
+            Assert.Contains(teach.GetTeachPlit(5).desc, Run("wait 2\nscreen"));
+            Assert.Contains(teach.GetTeachPlit(6).desc, Run("click TeachPanel/Jiaoxue_02\nwait 3\nscreen"));
             Assert.Contains(teach.GetTeachPlit(7).desc, Run("click TeachPanel/Jiaoxue_01\nwait 1\nscreen"));
             Assert.True(Boxes.GetOpeningBox());
             Assert.Contains(teach.GetTeachPlit(8).desc, Run("click TeachPanel\nwait 1\nscreen"));
