@@ -110,7 +110,7 @@ namespace Talvenor.Tests
             Boot();
             string set = Run(ToMenu + "\nclick NewMainPanel/Main_19\nwait 1\nscreen");
             Assert.Equal((false, false, false, true), (saved.Music, saved.Effect, saved.Draw, saved.Move));
-            foreach (string on in new[] { "Set_10", "Set_12", "Set_13", "Set_15" }) Assert.Contains(on + " GComponent c1=1", set);
+            foreach (string off in new[] { "Set_10", "Set_12", "Set_13", "Set_15" }) Assert.Contains(off + " GComponent c1=1", set);
             Assert.Contains("Set_11 GComponent c1=0", set);
             Assert.Contains("Set_14 GComponent c1=0", set);
             Assert.Equal(GameQuality.GameQuality_Speed, Global.Instance.getGameQuality);
