@@ -71,6 +71,7 @@ public class MapSystem : Singleton<MapSystem> {
             List<challengetask> all = GetLevelMission(id);
             for ( int i = one.m_propNum; i < one.m_star; i++ ){
                 itemInfo info = new itemInfo( all[i].item_id , all[i].taskitem_num );
+                Singleton<ItemSystem>.GetInstance().PlusItem(info.itemid, info.itemnum);
                 things.Add(info);
             }
             one.m_propNum = one.m_star;
