@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): the built-in components the scripts use. There is no renderer,
-// sound device or physics engine: cameras project plainly, sounds only keep what they play, animations keep time.
+// sound device or physics engine: cameras project plainly, sounds only keep what they play, animations keep time,
+// colliders touch when their bounds overlap.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -130,13 +131,14 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
+        public virtual Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
     }
 
     public class BoxCollider : Collider
     {
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
+        public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale)); } }
     }
 
     public class MeshCollider : Collider { }
@@ -195,17 +197,89 @@ namespace UnityEngine
         public Transform transform { get { return collider == null ? null : collider.transform; } }
     }
 
+    // Contacts by overlapping bounds (no forces): each frame, pairs of enabled colliders on active objects, one of them
+    // with a Rigidbody, get OnTriggerEnter/Exit when either is a trigger, else OnCollisionEnter/Stay/Exit, on both
+    // objects' scripts. Rays hit the nearest such bounds they enter; by default not layer 2 (Ignore Raycast).
     public static class Physics
     {
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
+        public const int IgnoreRaycastLayer = 1 << 2;
+        public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
+        static readonly HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
+
+        static Physics() { Engine.Resetting += () => contacts.Clear(); }
+
+        static List<Collider> Colliders()
+        {
+            var list = new List<Collider>();
+            foreach (GameObject go in Engine.SceneObjects())
+                if (go.activeInHierarchy) foreach (Collider c in go.GetComponents<Collider>()) if (c.enabled) list.Add(c);
+            return list;
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray.origin, ray.direction, out hitInfo, float.MaxValue, DefaultRaycastLayers); }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = new RaycastHit();
-            return false;
+            float nearest = maxDistance;
+            foreach (Collider c in Colliders())
+            {
+                if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
+                Bounds b = c.bounds;
+                float[] o = { origin.x, origin.y, origin.z }, d = { direction.x, direction.y, direction.z };
+                float[] min = { b.min.x, b.min.y, b.min.z }, max = { b.max.x, b.max.y, b.max.z };
+                float enter = 0f, exit = float.MaxValue;
+                for (int i = 0; i < 3; i++)
+                {
+                    if (Mathf.Abs(d[i]) < 1e-6f) { if (o[i] < min[i] || o[i] > max[i]) { enter = float.MaxValue; break; } continue; }
+                    float t1 = (min[i] - o[i]) / d[i], t2 = (max[i] - o[i]) / d[i];
+                    enter = Mathf.Max(enter, Mathf.Min(t1, t2));
+                    exit = Mathf.Min(exit, Mathf.Max(t1, t2));
+                }
+                // a ray starting inside a collider does not hit it
+                if (enter > exit || enter <= 0f || enter > nearest) continue;
+                nearest = enter;
+                hitInfo = new RaycastHit { collider = c, point = origin + direction * enter };
+            }
+            return hitInfo.collider != null;
         }
 
-        // The frame loop's physics step; contacts are not simulated yet.
-        internal static void Simulate(List<MonoBehaviour> live) { }
+        // The frame loop's physics step.
+        internal static void Simulate()
+        {
+            List<Collider> all = Colliders();
+            var now = new HashSet<(Collider, Collider)>();
+            foreach (Collider a in all)
+            {
+                Rigidbody body = a.GetComponentInParent<Rigidbody>();
+                if (body == null) continue;
+                foreach (Collider b in all)
+                {
+                    if (b == a || b.GetComponentInParent<Rigidbody>() == body) continue;
+                    if (now.Contains((b, a)) || !a.bounds.Intersects(b.bounds)) continue;
+                    now.Add((a, b));
+                    bool trigger = a.isTrigger || b.isTrigger;
+                    bool stays = contacts.Contains((a, b)) || contacts.Contains((b, a));
+                    if (trigger && stays) continue;
+                    Send(a, b, trigger ? "OnTriggerEnter" : stays ? "OnCollisionStay" : "OnCollisionEnter");
+                }
+            }
+            foreach ((Collider a, Collider b) in contacts)
+            {
+                if (now.Contains((a, b)) || now.Contains((b, a)) || !a || !b || !a.enabled || !b.enabled) continue;
+                if (!a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy) continue;
+                Send(a, b, a.isTrigger || b.isTrigger ? "OnTriggerExit" : "OnCollisionExit");
+            }
+            contacts.Clear();
+            contacts.UnionWith(now);
+        }
+
+        static void Send(Collider a, Collider b, string message)
+        {
+            bool collision = message.StartsWith("OnCollision");
+            a.gameObject.SendMessage(message, collision ? (object)new Collision(b) : b, SendMessageOptions.DontRequireReceiver);
+            if (b && b.gameObject.activeInHierarchy)
+                b.gameObject.SendMessage(message, collision ? (object)new Collision(a) : a, SendMessageOptions.DontRequireReceiver);
+        }
     }
 }

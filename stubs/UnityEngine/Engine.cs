@@ -265,9 +265,10 @@ namespace UnityEngine
                 if (!more) { co.stack.Pop(); continue; }
                 object y = top.Current;
                 if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
+                // a local file read is done when it starts: the routine goes on at once
+                if (y is WWW) continue;
                 co.waitingFor = y;
                 if (y is WaitForSeconds s) co.resumeAt = Time.time + s.seconds;
-                if (y is WWW) co.waitingFor = null;
                 return;
             }
             co.done = true;
@@ -340,7 +341,7 @@ namespace UnityEngine
             }
             List<MonoBehaviour> live = LiveBehaviours();
             Broadcast("FixedUpdate", live);
-            Physics.Simulate(live);
+            Physics.Simulate();
             RunCoroutines("fixed");
             Broadcast("Update", live);
             RunInvokes();
