@@ -34,21 +34,28 @@ namespace UnityEngine
     {
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        static bool mouseHeld, mouseDown, mouseUp;
+        static Vector3 mouseAt;
 
         // The start presses a key for one frame.
         public static void PressKey(KeyCode key) { down.Add(key); held.Add(key); }
 
-        internal static void Reset() { down.Clear(); held.Clear(); }
+        // The start puts a finger (mouse button 0) down at a screen point and keeps it there until it lifts it.
+        public static void PressMouse(Vector3 position) { mouseAt = position; mouseHeld = mouseDown = true; }
 
-        internal static void EndFrame() { held.ExceptWith(down); down.Clear(); }
+        public static void ReleaseMouse() { if (mouseHeld) mouseUp = true; mouseHeld = false; }
+
+        internal static void Reset() { down.Clear(); held.Clear(); mouseHeld = mouseDown = mouseUp = false; }
+
+        internal static void EndFrame() { held.ExceptWith(down); down.Clear(); mouseDown = mouseUp = false; }
 
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
+        public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
+        public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
+        public static Vector3 mousePosition { get { return mouseAt; } }
         public static int touchCount { get { return 0; } }
         public static Touch[] touches { get { return new Touch[0]; } }
         public static Touch GetTouch(int index) { return touches[index]; }
