@@ -36,7 +36,7 @@ namespace Player
         {
             string[] parts = line.Trim().Split(new[] { ' ' }, 2);
             string arg = parts.Length > 1 ? parts[1].Trim() : "";
-            if (parts[0] == "touch" || parts[0] == "key" || parts[0] == "click") Lift();
+            if (parts[0] == "touch" || parts[0] == "key" || parts[0] == "click") Input.ReleaseMouse();
             switch (parts[0])
             {
                 case "": return;
@@ -76,25 +76,20 @@ namespace Player
             return true;
         }
 
-        // A finger down on the object's screen point: it stays there (steering the boat) until the next touch, key or click.
-        // On the NGUI interface (under the root holding the UICamera) the object is the one hovered, as NGUI does.
+        // A tap on an object of the NGUI interface (under the root holding the UICamera); on a scene object the finger
+        // stays down at its screen point (steering the boat) until the next touch, key or click lifts it.
         static bool Touch(string path)
         {
             GameObject go = GameObject.Find(path);
             if (!go) return false;
-            Camera camera = Camera.main;
-            Vector3 at = camera != null ? camera.WorldToScreenPoint(go.transform.position) : Vector3.zero;
-            Input.PressMouse(new Vector3(at.x, at.y, 0f));
-            UICamera.hoveredObject = go.transform.root.GetComponentInChildren<UICamera>(true) != null ? go : null;
+            if (go.transform.root.GetComponentInChildren<UICamera>(true) == null && Camera.main != null)
+            {
+                Vector3 at = Camera.main.WorldToScreenPoint(go.transform.position);
+                Input.PressMouse(new Vector3(at.x, at.y, 0f));
+            }
             go.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
             go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
             return true;
-        }
-
-        static void Lift()
-        {
-            Input.ReleaseMouse();
-            UICamera.hoveredObject = null;
         }
 
         public static string Screen()
