@@ -1,9 +1,10 @@
 // The scene table: for each scene the game loads, the objects at its root (a path of names), and the scripts on
 // them, as the Unity editor's scenes hold them; "name=value" sets what the inspector shows: of the script named
-// before it on the row, else of the object ("tag=MainCamera", "layer=2", "active=False"). No art and no layout: a public field of object or component type of the project's scripts that the editor
-// would have filled gets the scene object of that name, else the script's own component of that type, else a blank
-// placeholder child of that type; public arrays and lists start empty. Prefabs that Resources loads get their
-// objects and scripts the same way; anything else is a blank placeholder.
+// before it on the row, else of the object ("tag=MainCamera", "layer=2", "active=False"). No art and no layout: a
+// public field of object or component type of the project's scripts that the editor would have filled gets the
+// scene object of that name, else the script's own component of that type (a script: the scene's one of that kind),
+// else a blank placeholder child of that type; public arrays and lists start empty. Prefabs that Resources loads get
+// their objects and scripts the same way; anything else is a blank placeholder.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -186,7 +187,7 @@ namespace Player
             ["modelPref/Prop/prop_6_1"] = new[] { ": tag=Items GamePropMannger propType=5001006 UnityEngine.BoxCollider isTrigger=True", "model" },
             ["modelPref/Prop/prop_8_1"] = new[] { ": tag=Items GamePropMannger propType=5001008 UnityEngine.BoxCollider isTrigger=True", "model" },
             ["modelPref/Prop/prop_9_1"] = new[] { ": tag=Items GamePropMannger propType=5001009 UnityEngine.BoxCollider isTrigger=True", "model" },
-            ["modelPref/Fish/FishItem"] = new[] { ": tag=fish GamingFishItem UnityEngine.BoxCollider isTrigger=True size=1,1,3", "buyu", "Special_01", "Special_02" },
+            ["modelPref/Fish/FishItem"] = new[] { ": tag=fish GamingFishItem type=0 UnityEngine.BoxCollider isTrigger=True size=1,1,2", "buyu", "Special_01", "Special_02" },
             ["UIPref/propUse"] = new[] { ": GamePropUseItem", "useTime: UISprite", "useProp: UISprite" },
             ["UIPref/taskItem"] = new[] { ": GamingTaskItem", "bg/yes", "des: UILabel", "icon: UISprite", "count: UILabel" },
             ["UIPref/labelItemPref"] = new[] { ": UISprite LabelItem" },
