@@ -80,11 +80,12 @@ namespace Talvenor.Tests
             float z = Hero.transform.position.z;
             Assert.True(Paused && Shown("Panel_Pause"));
             SetSystem set = Singleton<SetSystem>.GetInstance();
-            bool music = set.Music, sound = set.Effect;
+            AudioSource music = GameObject.Find("SDKMannger/BG").GetComponent<AudioSource>();
+            Assert.True(set.Music && set.Effect && music.isPlaying);
+            Assert.Equal("bgm_153", music.clip.name);
             Run("touch UI Root/Panel_Pause/UIValue/xinyue\ntouch UI Root/Panel_Pause/UIValue/xinxiao");
-            Assert.Equal(!music, set.Music);
-            Assert.Equal(!sound, set.Effect);
-            Assert.Equal(set.Music, Shown("Panel_Pause/UIValue/xinyue/Background/ishave"));
+            Assert.False(set.Music || set.Effect || music.isPlaying);
+            Assert.False(Shown("Panel_Pause/UIValue/xinyue/Background/ishave"));
             Assert.Equal(z, Hero.transform.position.z);
             // continue: a countdown, then the boat goes on
             Run("touch UI Root/Panel_Pause/UIValue/ButtoGoon\nwait 1");
