@@ -27,7 +27,7 @@ namespace Talvenor.Tests
             Assert.Contains(Singleton<TeachSystem>.GetInstance().GetTeachPlit(2).desc, Run("click TeachPanel\nwait 2\nscreen"));
             Assert.Contains("panel FindSuccessPanel", Run("click TeachPanel/Jiaoxue_02\nwait 3\nscreen"));
             Run("wait 5");
-            Assert.Equal("TGameChange", Engine.CurrentScene);
+            Assert.Equal("TFightScene", Engine.CurrentScene);
             Assert.True(Global.Instance.getIsGoInTeachLevel);
             Assert.Equal("2", Global.Instance.currentAdventureId);
         }

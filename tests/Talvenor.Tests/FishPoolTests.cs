@@ -160,7 +160,7 @@ namespace Talvenor.Tests
             Run(ToPool + "\nclick FishMainPanel/yc_button_00\nwait 1");
             Assert.Equal(8, Tools.JsonToObject<PlayerData>(PlayerPrefs.GetString(GamePrefs.playinfo)).heartNum);
             Assert.Equal((GameModelType.GameModelType_Level, "601001"), (Global.Instance.currentGameModelType, Global.Instance.currentAdventureId));
-            Assert.Equal("TGameChange", Engine.CurrentScene);
+            Assert.Equal("TFightScene", Engine.CurrentScene);
 
             // The end of a passed run, as the run's result screen does it.
             Singleton<PlayerInfoSystem>.GetInstance().PassLevel();
