@@ -156,10 +156,9 @@ namespace Talvenor.Tests
         public void AnAdventureLevelCatchesItsFishPassesWithAStarAndPlaysAgain()
         {
             if (InFreshGame()) return;
-            Boot();
-            Run("wait 8");
-            // the map's start button enters the level so
-            Tools.roleGoinLevel(GameModelType.GameModelType_Adventure, "501001", false);
+            BootAtMainMenu();
+            Run("click NewMainPanel/Main_11\nwait 1\nclick NewMainPanel/n100\nwait 2\nclick MapPanel/list_gk/0/renzhe_gk_dian_01\nwait 1\n"
+                + "click MapInfoPanel/face/renzhe_button_start");
             // left past the ice block, back to the fish (169 m), the catch button pressed while the boat follows it
             Run("wait 2\ntouch prop_9_1(Clone)\nwait 8\ntouch FishItem(Clone)\nwait 8.7\n"
                 + string.Concat(System.Linq.Enumerable.Repeat("touch UI Root/Panel_Fish/ButtonCatchFish\n", 20)) + "wait 3");
