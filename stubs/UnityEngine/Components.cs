@@ -202,8 +202,7 @@ namespace UnityEngine
     // objects' scripts. Rays hit the nearest such bounds they enter; by default not layer 2 (Ignore Raycast).
     public static class Physics
     {
-        public const int IgnoreRaycastLayer = 1 << 2;
-        public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
+        const int DefaultRaycastLayers = ~(1 << 2);
         static readonly HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
         static Physics() { Engine.Resetting += () => contacts.Clear(); }
