@@ -71,15 +71,17 @@ namespace Talvenor.Tests
         {
             if (InFreshGame()) return;
             BootToMenu();
-            Run(ToMap + "\nclick " + Point(1) + "\nwait 1\nclick MapInfoPanel/face/renzhe_button_start\nwait 1");
+            // level 1 played to its finish line: left past the ice block, the fish caught (one star), right past the mine
+            Run(ToMap + "\nclick " + Point(1) + "\nwait 1\nclick MapInfoPanel/face/renzhe_button_start\nwait 2\ntouch prop_9_1(Clone)\nwait 8\n"
+                + "touch FishItem(Clone)\nwait 8.7\n" + string.Concat(System.Linq.Enumerable.Repeat("touch UI Root/Panel_Fish/ButtonCatchFish\n", 20))
+                + "wait 3\ntouch UI Root/Panel_FishOver/onClickbg\ntouch prop_8_1(Clone)\nwait 4\ntouch prop_2_1(Clone)\nwait 16");
             int gold = ItemSystem.GetInstance().GoldCount;
-            EndRun(2, true);
-            string map = Run("wait 5\nscreen");
+            string map = Run("touch UI Root/Panel_Over/UIValue/aftertask/ButtonAdventureGoon\nwait 8\nscreen");
             Assert.Contains("panel MapPanel", map);
-            Assert.Equal((0, 2, 0, 1), (State(1), Stars(1), State(2), State(3)));
+            Assert.Equal((0, 1, 0, 1), (State(1), Stars(1), State(2), State(3)));
             Assert.Equal(gold + 500, ItemSystem.GetInstance().GoldCount);
             MapData saved = Saved("501001");
-            Assert.Equal((true, 2, 2), (saved.m_pass, saved.m_star, saved.m_propNum));
+            Assert.Equal((true, 1, 1), (saved.m_pass, saved.m_star, saved.m_propNum));
         }
 
         [Fact]
