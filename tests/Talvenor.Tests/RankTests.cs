@@ -14,14 +14,16 @@ namespace Talvenor.Tests
         const int Win = 100000;
         const int Lose = 100;
 
-        // A returning player's saves, written before the start: the first tutorials done, the given dan stars.
-        void ReturningPlayer(DanData dan, bool rankTaught = true)
+        // A returning player's saves, written before the start: the first tutorials done, the given dan stars, the
+        // score multiplier (topTimes) raised by the pool and the aquarium.
+        void ReturningPlayer(DanData dan, bool rankTaught = true, int topTimes = 1)
         {
             var teach = new TeachData { m_firstGame = true, m_box = true, m_rank = rankTaught };
             var prefs = new Dictionary<string, string>
             {
                 [GamePrefs.teachdata] = "s:" + Tools.ObjectToJson(teach),
                 [GamePrefs.danData] = "s:" + Tools.ObjectToJson(dan),
+                [GamePrefs.playinfo] = "s:" + Tools.ObjectToJson(new PlayerData { topTimes = topTimes }),
             };
             Directory.CreateDirectory(SaveFolder);
             File.WriteAllText(Path.Combine(SaveFolder, "PlayerPrefs.json"), JsonSerializer.Serialize(prefs));
@@ -149,14 +151,21 @@ namespace Talvenor.Tests
         public void TheLeaderboardListsUploadedScoresInOrderWithThePlayersPlace()
         {
             if (InFreshGame()) return;
-            ReturningPlayer(Stars(20));
+            ReturningPlayer(Stars(20), topTimes: 380);
             Boot();
+            Random.InitState(1);
             RankServer.Leaderboard.Upload("a", "甲", 50000, "701001,801001,90");
             RankServer.Leaderboard.Upload("b", "乙", 20000, "701001,801001,80");
             RankServer.Leaderboard.Upload("c", "丙", 40000, "701001,801001,70");
             Run(Menu);
-            Race(35000);
+            // the race run: into the ice block at 60 m, the video revive refused, back from the results, where the
+            // top score of the top dan is uploaded
+            Run("click NewMainPanel/Main_10\nwait 18\ntouch UI Root/Panel_Revive/UIValue/ButtoAdRevive\nwait 1\n"
+                + "touch UI Root/Panel_TextTiShi/UIValue/Buttongoon\nwait 10\ntouch UI Root/Panel_Over/UIValue/aftertask/ButtoBack\nwait 3");
+            int score = Singleton<PlayerInfoSystem>.GetInstance().TopScore;
+            Assert.Equal(score.ToString(), Text("NewResultPanel/Main_Title_01"));
             Run("click NewResultPanel\nwait 5\nclick NewRankPanel/phb_main_1/phb_button_04\nwait 2\nclick NewMainPanel/Main_20\nwait 2");
+            Assert.Equal(21, Singleton<DanSystem>.GetInstance().GetStarNum());
 
             var list = (GList)Player.Game.FindObject("RankPanel/Rank_1/Rank_07");
             var rows = new List<(string, int)>();
@@ -167,10 +176,10 @@ namespace Talvenor.Tests
                 rows.Add((row.GetChild("Rank_parts_03").text, int.Parse(row.GetChild("Rank_parts_04").text)));
             }
             string name = Singleton<PlayerInfoSystem>.GetInstance().PlayerName;
-            Assert.Equal(new[] { ("甲", 50000), ("丙", 40000), (name, 35000) }, rows.GetRange(0, 3));
+            Assert.Equal(new[] { ("甲", 50000), ("丙", 40000), (name, score) }, rows.GetRange(0, 3));
             Assert.Contains(("乙", 20000), rows);
             for (int i = 1; i < rows.Count; i++) Assert.True(rows[i - 1].Item2 >= rows[i].Item2);
-            Assert.Equal(("3", name, "35000"), (Text("RankPanel/Rank_1/Rank_10"), Text("RankPanel/Rank_1/Rank_11"), Text("RankPanel/Rank_1/Rank_12")));
+            Assert.Equal(("3", name, score.ToString()), (Text("RankPanel/Rank_1/Rank_10"), Text("RankPanel/Rank_1/Rank_11"), Text("RankPanel/Rank_1/Rank_12")));
         }
 
         [Fact]
