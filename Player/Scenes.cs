@@ -178,7 +178,7 @@ namespace Player
             ["modelPref/Gear/BingKuai"] = new[] { ": tag=Obstacle layer=2 GameObstacle type=201001 UnityEngine.BoxCollider isTrigger=True", "model" },
             ["modelPref/Gear/ShuiLei"] = new[] { ": tag=Obstacle layer=2 GameObstacle type=201007 UnityEngine.BoxCollider isTrigger=True", "model" },
             ["modelPref/Gear/RoleCoin1"] = new[] { ": tag=Obstacle layer=2 GameObstacle type=201024 UnityEngine.BoxCollider isTrigger=True", "model" },
-            ["modelPref/Gear/LevelPass"] = new[] { ": tag=Obstacle layer=2 GameObstacle type=1 UnityEngine.BoxCollider isTrigger=True", "model" },
+            ["modelPref/Gear/LevelPass"] = new[] { ": tag=Obstacle layer=2 GameObstacle type=1 UnityEngine.BoxCollider isTrigger=True size=8,1,1", "model" },
             ["modelPref/Gear/ChangScene"] = new[] { ": tag=Obstacle layer=2 GameObstacle type=201005 UnityEngine.BoxCollider isTrigger=True", "model" },
             ["modelPref/Gear/coinRole"] = new[] { ": UnityEngine.Rigidbody UnityEngine.BoxCollider isTrigger=True" },
             ["modelPref/Prop/prop_1_1"] = new[] { ": tag=Items GamePropMannger propType=5001001 UnityEngine.BoxCollider isTrigger=True", "model" },
