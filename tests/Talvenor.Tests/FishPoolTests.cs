@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 using FairyGUI;
 using UnityEngine;
@@ -11,6 +12,8 @@ namespace Talvenor.Tests
     public class FishPoolTests : GameRun
     {
         const string ToPool = "wait 11\nclick NewMainPanel/Main_12\nwait 5";
+        const string Teach = "touch UI Root/Panel_TeachUI/ui/bg/onClickbg\n";
+        const string Back = "touch UI Root/Panel_Over/UIValue/aftertask/ButtoBack\nwait 8";
 
         // A returning player's save, written before the start: all teaching done, a name, and the given saves.
         void Returning(Dictionary<string, object> saves, int diamonds = 0, int gold = 2000, Dictionary<int, int> items = null)
@@ -162,18 +165,18 @@ namespace Talvenor.Tests
             Assert.Equal((GameModelType.GameModelType_Level, "601001"), (Global.Instance.currentGameModelType, Global.Instance.currentAdventureId));
             Assert.Equal("TFightScene", Engine.CurrentScene);
 
-            // The end of a passed run, as the run's result screen does it.
-            Singleton<PlayerInfoSystem>.GetInstance().PassLevel();
-            Tools.LoadScene("FishPool");
-            Run("wait 5");
+            // The run: its teaching steps, left of the ice block, the fish caught, the key before the finish line.
+            Run("wait 9\n" + Teach + "wait 3\n" + Teach + "touch prop_9_1(Clone)\nwait 9\n" + Teach + "touch FishItem(Clone)\nwait 6\n" + Teach
+                + "touch FishItem(Clone)\nwait 4\n" + string.Concat(Enumerable.Repeat("touch UI Root/Panel_Fish/ButtonCatchFish\n", 20))
+                + "wait 3\ntouch UI Root/Panel_FishOver/onClickbg\ntouch prop_8_1(Clone)\nwait 4\ntouch prop_2_1(Clone)\nwait 16\n" + Back);
+            Assert.Equal("FishPool", Engine.CurrentScene);
             Assert.Equal((2, 1), (Tools.JsonToObject<PlayerData>(PlayerPrefs.GetString(GamePrefs.playinfo)).levelNum, Singleton<PlayerInfoSystem>.GetInstance().HammerNum));
+            Assert.True(Singleton<FishSystem>.GetInstance().FishIsHave(501001));
             Assert.Equal("2", Ui("FishMainPanel/yc_button_00/Title_01").text);
             Assert.Null(Ui("Gift2Panel"));
 
-            // A lost run: the pool offers the gift for the level.
-            Run("click FishMainPanel/yc_button_00\nwait 1");
-            Tools.LoadScene("FishPool");
-            Run("wait 5");
+            // A lost run, left from the pause: the pool offers the gift for the level.
+            Run("click FishMainPanel/yc_button_00\nwait 5\n" + Teach + "touch UI Root/Panel_UI/buttonpause\ntouch UI Root/Panel_Pause/UIValue/ButtoExit\nwait 12\n" + Back);
             Assert.Equal(7, Singleton<PlayerInfoSystem>.GetInstance().HeartNum);
             Assert.NotNull(Ui("Gift2Panel"));
         }
