@@ -71,10 +71,10 @@ namespace Talvenor.Tests
         {
             if (InFreshGame()) return;
             BootToMenu();
-            // level 1 played to its finish line: left past the ice block, the fish caught (one star), right past the mine
+            // level 1 played to its finish line: left past the ice block, right past the mine, the fish caught (one star)
             Run(ToMap + "\nclick " + Point(1) + "\nwait 1\nclick MapInfoPanel/face/renzhe_button_start\nwait 2\ntouch prop_9_1(Clone)\nwait 8\n"
-                + "touch FishItem(Clone)\nwait 8.7\n" + string.Concat(System.Linq.Enumerable.Repeat("touch UI Root/Panel_Fish/ButtonCatchFish\n", 20))
-                + "wait 3\ntouch UI Root/Panel_FishOver/onClickbg\ntouch prop_8_1(Clone)\nwait 4\ntouch prop_2_1(Clone)\nwait 16");
+                + "touch prop_8_1(Clone)\nwait 14\ntouch FishItem(Clone)\nwait 8\n" + string.Concat(System.Linq.Enumerable.Repeat("touch UI Root/Panel_Fish/ButtonCatchFish\n", 20))
+                + "wait 3\ntouch UI Root/Panel_FishOver/onClickbg\nwait 20");
             int gold = ItemSystem.GetInstance().GoldCount;
             string map = Run("touch UI Root/Panel_Over/UIValue/aftertask/ButtonAdventureGoon\nwait 8\nscreen");
             Assert.Contains("panel MapPanel", map);

@@ -165,10 +165,11 @@ namespace Talvenor.Tests
             Assert.Equal((GameModelType.GameModelType_Level, "601001"), (Global.Instance.currentGameModelType, Global.Instance.currentAdventureId));
             Assert.Equal("TFightScene", Engine.CurrentScene);
 
-            // The run: its teaching steps, left of the ice block, the fish caught, the key before the finish line.
-            Run("wait 9\n" + Teach + "wait 3\n" + Teach + "touch prop_9_1(Clone)\nwait 9\n" + Teach + "touch FishItem(Clone)\nwait 6\n" + Teach
-                + "touch FishItem(Clone)\nwait 4\n" + string.Concat(Enumerable.Repeat("touch UI Root/Panel_Fish/ButtonCatchFish\n", 20))
-                + "wait 3\ntouch UI Root/Panel_FishOver/onClickbg\ntouch prop_8_1(Clone)\nwait 4\ntouch prop_2_1(Clone)\nwait 16\n" + Back);
+            // The run: its teaching steps, left of the ice block, right of the mine, the key and the fish caught before the
+            // finish line.
+            Run("wait 9\n" + Teach + "wait 3\n" + Teach + "touch prop_9_1(Clone)\nwait 9\n" + Teach + "touch prop_8_1(Clone)\nwait 11\n"
+                + "touch FishItem(Clone)\nwait 6\n" + Teach + "touch FishItem(Clone)\nwait 4\n" + string.Concat(Enumerable.Repeat("touch UI Root/Panel_Fish/ButtonCatchFish\n", 20))
+                + "wait 3\ntouch UI Root/Panel_FishOver/onClickbg\nwait 16\n" + Back);
             Assert.Equal("FishPool", Engine.CurrentScene);
             Assert.Equal((2, 1), (Tools.JsonToObject<PlayerData>(PlayerPrefs.GetString(GamePrefs.playinfo)).levelNum, Singleton<PlayerInfoSystem>.GetInstance().HammerNum));
             Assert.True(Singleton<FishSystem>.GetInstance().FishIsHave(501001));
