@@ -187,6 +187,7 @@ namespace Player
             ["modelPref/Prop/prop_6_1"] = new[] { ": tag=Items GamePropMannger propType=5001006 UnityEngine.BoxCollider isTrigger=True", "model" },
             ["modelPref/Prop/prop_8_1"] = new[] { ": tag=Items GamePropMannger propType=5001008 UnityEngine.BoxCollider isTrigger=True", "model" },
             ["modelPref/Prop/prop_9_1"] = new[] { ": tag=Items GamePropMannger propType=5001009 UnityEngine.BoxCollider isTrigger=True", "model" },
+            ["modelPref/Prop/prop_12_1"] = new[] { ": tag=Items GamePropMannger propType=5001012 UnityEngine.BoxCollider isTrigger=True", "model" },
             ["modelPref/Prop/prop_15_1"] = new[] { ": tag=Items GamePropMannger propType=5001015 UnityEngine.BoxCollider isTrigger=True", "model" },
             ["modelPref/Fish/FishItem"] = new[] { ": tag=fish GamingFishItem type=0 UnityEngine.BoxCollider isTrigger=True size=1,1,2", "buyu", "Special_01", "Special_02" },
             ["UIPref/propUse"] = new[] { ": GamePropUseItem", "useTime: UISprite", "useProp: UISprite" },

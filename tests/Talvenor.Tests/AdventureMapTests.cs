@@ -57,7 +57,7 @@ namespace Talvenor.Tests
 
             Assert.DoesNotContain("panel MapInfoPanel", Run("click " + Point(2) + "\nwait 1\nscreen"));
             string info = Run("click " + Point(1) + "\nwait 1\nscreen");
-            Assert.Contains("Task_Eject_02 GTextField \"坚持30秒\"", info);
+            Assert.Contains("Task_Eject_02 GTextField \"通过关卡\"", info);
             Assert.Contains("num GTextField \"X500\"", info);
 
             Run("click MapInfoPanel/face/renzhe_button_start");
@@ -71,17 +71,18 @@ namespace Talvenor.Tests
         {
             if (InFreshGame()) return;
             BootToMenu();
-            // level 1 played to its finish line: left past the ice block, right past the mine, the fish caught (one star)
+            // level 1 played to its finish line with its three goals met: left past the ice block, right past the mine,
+            // back to the middle for the starfish and the fish
             Run(ToMap + "\nclick " + Point(1) + "\nwait 1\nclick MapInfoPanel/face/renzhe_button_start\nwait 2\ntouch prop_9_1(Clone)\nwait 8\n"
                 + "touch prop_8_1(Clone)\nwait 14\ntouch FishItem(Clone)\nwait 8\n" + string.Concat(System.Linq.Enumerable.Repeat("touch UI Root/Panel_Fish/ButtonCatchFish\n", 20))
                 + "wait 3\ntouch UI Root/Panel_FishOver/onClickbg\nwait 20");
             int gold = ItemSystem.GetInstance().GoldCount;
             string map = Run("touch UI Root/Panel_Over/UIValue/aftertask/ButtonAdventureGoon\nwait 8\nscreen");
             Assert.Contains("panel MapPanel", map);
-            Assert.Equal((0, 1, 0, 1), (State(1), Stars(1), State(2), State(3)));
+            Assert.Equal((0, 3, 0, 1), (State(1), Stars(1), State(2), State(3)));
             Assert.Equal(gold + 500, ItemSystem.GetInstance().GoldCount);
             MapData saved = Saved("501001");
-            Assert.Equal((true, 1, 1), (saved.m_pass, saved.m_star, saved.m_propNum));
+            Assert.Equal((true, 3, 3), (saved.m_pass, saved.m_star, saved.m_propNum));
         }
 
         [Fact]
@@ -99,7 +100,7 @@ namespace Talvenor.Tests
             AndroidJavaObject.AnswerPaidForTests(true);
             Assert.Contains("panel ModelPropPanel", Run("click RenZheAdvPanel/con_renzhe/shop_button_new\nwait 2\nscreen"));
             Assert.True(Singleton<LevelSystem>.GetInstance().GetMapLock(0));
-            Assert.Contains("Task_Eject_02 GTextField \"坚持30秒\"", Run("click ModelPropPanel/get\nwait 2\nclick " + Point(4) + "\nwait 1\nscreen"));
+            Assert.Contains("Task_Eject_02 GTextField \"通过关卡\"", Run("click ModelPropPanel/get\nwait 2\nclick " + Point(4) + "\nwait 1\nscreen"));
         }
 
         [Fact]

@@ -8,8 +8,8 @@ namespace Talvenor.Tests
     // level, and the rules beneath. The ranked race starts with item_01: coins in the middle lane (x = 2), the coin
     // partner in the left lane (x = 0.8) at 40 m, an ice block in the middle at 60 m, fuel on the left at 75 m; then
     // item_02: a magnet on the left at 154 m, a shield on the right (x = 3.2) at 209 m and a mine in the middle at
-    // 219 m. Adventure level 1 plays the same two, then its finish chunk: a fish in the middle at 293 m, the finish line
-    // at 343 m. A touch keeps the finger on the touched object: the boat steers to it.
+    // 219 m. Adventure level 1 plays the same two, then its finish chunk: starfish in the middle from 260 m, a fish at
+    // 293 m, the finish line at 343 m. A touch keeps the finger on the touched object: the boat steers to it.
     public class RunTests : GameRun
     {
         const string Teach = "touch UI Root/Panel_TeachUI/ui/bg/onClickbg\n";
@@ -154,14 +154,14 @@ namespace Talvenor.Tests
         }
 
         [Fact]
-        public void AnAdventureLevelCatchesItsFishPassesWithAStarAndPlaysAgain()
+        public void AnAdventureLevelCatchesItsFishPassesWithItsStarsAndPlaysAgain()
         {
             if (InFreshGame()) return;
             BootAtMainMenu();
             Run("click NewMainPanel/Main_11\nwait 1\nclick NewMainPanel/n100\nwait 2\nclick MapPanel/list_gk/0/renzhe_gk_dian_01\nwait 1\n"
                 + "click MapInfoPanel/face/renzhe_button_start");
-            // left past the ice block, right past the mine, back to the fish (293 m), the catch button pressed while the
-            // boat follows it
+            // left past the ice block, right past the mine, back to the starfish and the fish (293 m), the catch button
+            // pressed while the boat follows it
             Run("wait 2\ntouch prop_9_1(Clone)\nwait 8\ntouch prop_8_1(Clone)\nwait 14\ntouch FishItem(Clone)\nwait 8\n"
                 + string.Concat(System.Linq.Enumerable.Repeat("touch UI Root/Panel_Fish/ButtonCatchFish\n", 20)) + "wait 3");
             Assert.True(Singleton<FishSystem>.GetInstance().FishIsHave(501001));
@@ -169,7 +169,7 @@ namespace Talvenor.Tests
             // on to the finish line (343 m)
             Run("touch UI Root/Panel_FishOver/onClickbg\nwait 20");
             Assert.Contains("抓到1条鱼\nlabel count: (1/1）", Player.Game.Screen().Replace("\r", ""));
-            Assert.Equal(1, Singleton<MapSystem>.GetInstance().GetMapData("501001").m_star);
+            Assert.Equal(3, Singleton<MapSystem>.GetInstance().GetMapData("501001").m_star);
             Run("touch UI Root/Panel_Over/UIValue/aftertask/ButtonAdventureReset\nwait 5");
             Assert.Equal("TFightScene", Engine.CurrentScene);
             Assert.True(Hero.transform.position.z < 40);
