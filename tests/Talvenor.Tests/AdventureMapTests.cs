@@ -27,10 +27,7 @@ namespace Talvenor.Tests
         // end records them.
         void BootToMenu(params int[] passedWithStars)
         {
-            Engine.Reset(SaveFolder);
-            PlayerPrefs.SetString(GamePrefs.teachdata, Tools.ObjectToJson(new TeachData { m_firstGame = true, m_box = true }));
-            PlayerPrefs.SetString(GamePrefs.playinfo, "{\"playerName\":\"Ann\"}");
-            PlayerPrefs.Save();
+            SaveBeforeStart((GamePrefs.teachdata, new TeachData { m_firstGame = true, m_box = true }), (GamePrefs.playinfo, "{\"playerName\":\"Ann\"}"));
             Boot();
             Run("wait 1");
             for (int i = 0; i < passedWithStars.Length; i++)

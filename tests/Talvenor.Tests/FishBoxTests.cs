@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
-using System.Text.Json;
 using FairyGUI;
 using UnityEngine;
 using Xunit;
@@ -15,10 +13,8 @@ namespace Talvenor.Tests
         // Fish caught in runs are recorded as the run does (GamingFishMannger), once the systems are loaded.
         void BootReturningPlayer(bool fishTeachDone, params int[] caught)
         {
-            Directory.CreateDirectory(SaveFolder);
-            string teach = "s:{\"m_firstGame\":true,\"m_mission\":true,\"m_box\":true,\"m_fish\":" + (fishTeachDone ? "true" : "false") + "}";
-            var save = new Dictionary<string, string> { ["teachdata"] = teach, ["playinfo"] = "s:{\"playerName\":\"Ann\"}" };
-            File.WriteAllText(Path.Combine(SaveFolder, "PlayerPrefs.json"), JsonSerializer.Serialize(save));
+            SaveBeforeStart((GamePrefs.teachdata, new TeachData { m_firstGame = true, m_mission = true, m_box = true, m_fish = fishTeachDone }),
+                (GamePrefs.playinfo, "{\"playerName\":\"Ann\"}"));
             Boot();
             Run("wait 1");
             foreach (int fish in caught) Singleton<FishSystem>.GetInstance().OpenFish(fish, true);

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
 using FairyGUI;
 using UnityEngine;
 using Xunit;
@@ -18,18 +16,13 @@ namespace Talvenor.Tests
         // A returning player's save, written before the start: all teaching done, a name, and the given saves.
         void Returning(Dictionary<string, object> saves, int diamonds = 0, int gold = 2000, Dictionary<int, int> items = null)
         {
-            var prefs = new Dictionary<string, string>
-            {
-                [GamePrefs.teachdata] = "s:" + Tools.ObjectToJson(new TeachData { m_firstGame = true, m_box = true, m_rank = true, m_build = true, m_levelOne = true, m_levelTwo = true, m_levelThree = true, m_path = true, m_role = true, m_motor = true }),
-            };
+            saves[GamePrefs.teachdata] = new TeachData { m_firstGame = true, m_box = true, m_rank = true, m_build = true, m_levelOne = true, m_levelTwo = true, m_levelThree = true, m_path = true, m_role = true, m_motor = true };
             var have = new List<ItemData>();
             foreach (Game_Item item in ReadXml.Load<Game_Item>())
                 have.Add(new ItemData(item.item_id, item.item_id == 101 ? diamonds : item.item_id == 102 ? gold : items != null && items.ContainsKey(item.item_id) ? items[item.item_id] : 0));
             saves[GamePrefs.itemdata] = have;
             if (!saves.ContainsKey(GamePrefs.playinfo)) saves[GamePrefs.playinfo] = Info();
-            foreach (var save in saves) prefs[save.Key] = "s:" + Tools.ObjectToJson(save.Value);
-            Directory.CreateDirectory(SaveFolder);
-            File.WriteAllText(Path.Combine(SaveFolder, "PlayerPrefs.json"), JsonSerializer.Serialize(prefs));
+            SaveBeforeStart(saves.Select(save => (save.Key, save.Value)).ToArray());
         }
 
         static PlayerData Info(int hearts = 9, int hammers = 0)

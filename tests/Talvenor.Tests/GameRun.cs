@@ -60,6 +60,15 @@ namespace Talvenor.Tests
 
         protected string Run(string commands) { return Player.Game.Run(commands); }
 
+        // A returning player's saves, written before the start reads them: a text as it is, anything else as the game
+        // saves it.
+        protected void SaveBeforeStart(params (string key, object value)[] saves)
+        {
+            UnityEngine.Engine.Reset(SaveFolder);
+            foreach (var (key, value) in saves) UnityEngine.PlayerPrefs.SetString(key, value as string ?? Tools.ObjectToJson(value));
+            UnityEngine.PlayerPrefs.Save();
+        }
+
         public void Dispose()
         {
             if (!fresh) return;

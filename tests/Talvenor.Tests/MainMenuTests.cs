@@ -13,10 +13,9 @@ namespace Talvenor.Tests
         // A returning player's save, written before the start: the first tutorials done, and the test's boxes.
         void BootReturning(TeachData teach = null, AllBoxData boxes = null, int missionBoxes = 0)
         {
-            Engine.Reset(SaveFolder);
-            PlayerPrefs.SetString(GamePrefs.teachdata, Tools.ObjectToJson(teach ?? new TeachData { m_firstGame = true, m_box = true, m_rank = true }));
-            if (boxes != null) PlayerPrefs.SetString(GamePrefs.boxdata, Tools.ObjectToJson(boxes));
-            PlayerPrefs.Save();
+            var saves = new List<(string, object)> { (GamePrefs.teachdata, teach ?? new TeachData { m_firstGame = true, m_box = true, m_rank = true }) };
+            if (boxes != null) saves.Add((GamePrefs.boxdata, boxes));
+            SaveBeforeStart(saves.ToArray());
             Boot();
             Run("wait 11");
             Items.PlusItem(MissionBox, missionBoxes);

@@ -11,16 +11,9 @@ namespace Talvenor.Tests
         // A returning player's save (the first tutorials seen, a race played), then the menu.
         void BootToMenu(bool roleAndBoatTeachSeen = true)
         {
-            Engine.Reset(SaveFolder);
-            PlayerPrefs.SetString(GamePrefs.teachdata, Tools.ObjectToJson(new TeachData
-            {
-                m_firstGame = true, m_box = true, m_rank = true, m_role = roleAndBoatTeachSeen, m_motor = roleAndBoatTeachSeen
-            }));
-            PlayerPrefs.SetString(GamePrefs.matchData, Tools.ObjectToJson(new MatchData
-            {
-                m_playName = "小鱼", m_myUseRole = 701001, m_myUseMotor = 801001, m_otherUseRole = 701002, m_otherUseMotor = 801003, m_formID = 11
-            }));
-            PlayerPrefs.Save();
+            SaveBeforeStart(
+                (GamePrefs.teachdata, new TeachData { m_firstGame = true, m_box = true, m_rank = true, m_role = roleAndBoatTeachSeen, m_motor = roleAndBoatTeachSeen }),
+                (GamePrefs.matchData, new MatchData { m_playName = "小鱼", m_myUseRole = 701001, m_myUseMotor = 801001, m_otherUseRole = 701002, m_otherUseMotor = 801003, m_formID = 11 }));
             Boot();
             Run("wait 11\nclick CoverPanel/Cover_ban/Cover_07\nwait 3");
         }

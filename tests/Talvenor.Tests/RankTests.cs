@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
-using System.Text.Json;
 using FairyGUI;
 using UnityEngine;
 using Xunit;
@@ -18,15 +16,8 @@ namespace Talvenor.Tests
         // score multiplier (topTimes) raised by the pool and the aquarium.
         void ReturningPlayer(DanData dan, bool rankTaught = true, int topTimes = 1)
         {
-            var teach = new TeachData { m_firstGame = true, m_box = true, m_rank = rankTaught };
-            var prefs = new Dictionary<string, string>
-            {
-                [GamePrefs.teachdata] = "s:" + Tools.ObjectToJson(teach),
-                [GamePrefs.danData] = "s:" + Tools.ObjectToJson(dan),
-                [GamePrefs.playinfo] = "s:" + Tools.ObjectToJson(new PlayerData { topTimes = topTimes }),
-            };
-            Directory.CreateDirectory(SaveFolder);
-            File.WriteAllText(Path.Combine(SaveFolder, "PlayerPrefs.json"), JsonSerializer.Serialize(prefs));
+            SaveBeforeStart((GamePrefs.teachdata, new TeachData { m_firstGame = true, m_box = true, m_rank = rankTaught }),
+                (GamePrefs.danData, dan), (GamePrefs.playinfo, new PlayerData { topTimes = topTimes }));
         }
 
         static DanData Stars(int stars) { return new DanData { m_stars = stars, clearDan = int.MaxValue }; }

@@ -20,14 +20,6 @@ namespace Talvenor.Tests
         static int Gold { get { return ItemSystem.GetInstance().GoldCount; } }
         static int Diamonds { get { return ItemSystem.GetInstance().DiamondCount; } }
 
-        // A returning player's save, written before the start reads it.
-        void WriteSave(string key, string value)
-        {
-            Engine.Reset(SaveFolder);
-            PlayerPrefs.SetString(key, value);
-            PlayerPrefs.Save();
-        }
-
         [Fact]
         public void BuyingWithGoldTakesTheGoldAddsTheGoodsAndSavesThem()
         {
@@ -113,7 +105,7 @@ namespace Talvenor.Tests
         {
             if (InFreshGame()) return;
             long now = (long)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
-            WriteSave(GamePrefs.playinfo, "{\"playerName\":\"小海星\",\"tryTalvenor\":true,\"disTalvenorTime\":" + (now + 300) + "}");
+            SaveBeforeStart((GamePrefs.playinfo, "{\"playerName\":\"小海星\",\"tryTalvenor\":true,\"disTalvenorTime\":" + (now + 300) + "}"));
             Boot();
             Run("wait 11\nclick TryGift4Panel/shop_button_shiwan\nwait 1\nclick Gift3Panel/shop_ban_shiwan_01/shop_button_new\nwait 1");
             Assert.Equal("18元", Text("Gift3Panel/shop_ban_shiwan_01/font_xianjia"));
@@ -139,7 +131,7 @@ namespace Talvenor.Tests
         {
             if (InFreshGame()) return;
             long now = (long)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
-            WriteSave(GamePrefs.playinfo, "{\"playerName\":\"小海星\",\"disTalvenorTime\":" + (now + 300) + "}");
+            SaveBeforeStart((GamePrefs.playinfo, "{\"playerName\":\"小海星\",\"disTalvenorTime\":" + (now + 300) + "}"));
             Boot();
             Run("wait 11");
             Assert.StartsWith("04o", Text("TryGift4Panel/shop_button_shiwan/font_time"));

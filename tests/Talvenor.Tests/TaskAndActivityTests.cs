@@ -12,11 +12,9 @@ namespace Talvenor.Tests
         const string SevenDayLogin = "click " + Activity + "buttonlist/1\nclick " + Activity + "Huodong_main_qr/Open_08\nwait 1\n";
 
         // Starts with a save holding the given keys and values, if any, and goes through the intro to the menu.
-        void BootToMenu(params string[] save)
+        void BootToMenu(params (string key, object value)[] save)
         {
-            Engine.Reset(SaveFolder);
-            for (int i = 0; i < save.Length; i += 2) PlayerPrefs.SetString(save[i], save[i + 1]);
-            PlayerPrefs.Save();
+            SaveBeforeStart(save);
             Boot();
             Run(ToMenu);
         }
@@ -44,8 +42,8 @@ namespace Talvenor.Tests
             today.taskList.Add(new GameTaskItemData { taskId = 1001 });
             today.taskList.Add(new GameTaskItemData { taskId = 1002, IsGoOver = true, usinglongTime = 5000 });
             today.taskList.Add(new GameTaskItemData { taskId = 1003, IsGoOver = true, usinglongTime = 3 });
-            BootToMenu(GamePrefs.teachdata, Tools.ObjectToJson(new TeachData { m_firstGame = true, m_box = true, m_rank = true }),
-                GamePrefs.playertaskdata, Tools.ObjectToJson(today));
+            BootToMenu((GamePrefs.teachdata, new TeachData { m_firstGame = true, m_box = true, m_rank = true }),
+                (GamePrefs.playertaskdata, today));
             random_item reward = TaskSystem.GetInstance().GetAllPropInfo()[0].m_propInfo;
             int before = Have(reward.item_id);
             Run("click NewMainPanel/Task_Button_new\nclick TaskPanel/task/btn_get\nclick FishPropPanel/fish_tanchu_1/button_04\nclick TaskPanel/task/Task_Eject_new/Task_Eject_10\nwait 1");
@@ -87,7 +85,7 @@ namespace Talvenor.Tests
             var yesterday = new GameTaskData { currentTaskGround = 2, logTime = DateTime.Now.AddDays(-1).Ticks };
             yesterday.OverGroundList.Add(1);
             var got = new List<TaskPropData> { new TaskPropData(new random_item { item_id = 102, item_count = 500 }, true) };
-            BootToMenu(GamePrefs.playertaskdata, Tools.ObjectToJson(yesterday), GamePrefs.taskprop, Tools.ObjectToJson(got));
+            BootToMenu((GamePrefs.playertaskdata, yesterday), (GamePrefs.taskprop, got));
 
             string screen = Run("click NewMainPanel/Task_Button_new\nscreen");
             Assert.Contains("今日第（1/4）组任务", screen);
