@@ -177,6 +177,27 @@ namespace Talvenor.Tests
         }
 
         [Fact]
+        public void TheReviveSkillsFreeReviveGoesOnOnceThenTheVideoReviveIsOffered()
+        {
+            if (InFreshGame()) return;
+            SaveBeforeStart((GamePrefs.teachdata, new TeachData { m_firstGame = true, m_box = true, m_rank = true }),
+                (GamePrefs.playinfo, "{\"playerName\":\"Ann\",\"usingRoleId\":701003}"));
+            Boot();
+            Random.InitState(1);
+            // the ice block (60 m) met head on, the free revive taken: the run goes on past the mine (219 m)
+            Run("wait 11\n" + RankedRace + "wait 9");
+            Assert.True(Shown("Panel_Revive/UIValue/ButtoFree"));
+            Assert.False(Shown("Panel_Revive/UIValue/ButtoAdRevive"));
+            Run("touch UI Root/Panel_Revive/UIValue/ButtoFree\nwait 8");
+            Assert.False(Paused);
+            Assert.True(Hero.transform.position.z > 222);
+            Run("wait 6");
+            Assert.True(Paused);
+            Assert.False(Shown("Panel_Revive/UIValue/ButtoFree"));
+            Assert.True(Shown("Panel_Revive/UIValue/ButtoAdRevive"));
+        }
+
+        [Fact]
         public void TheShieldTakesOneHitAndIsUsedUp()
         {
             if (InFreshGame()) return;
