@@ -1,4 +1,4 @@
-// The start's commands: wait, click, key, touch and screen, as the Unity player would feed them to the game.
+// The start's commands: wait, click, type, key, touch and screen, as the Unity player would feed them to the game.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,12 +36,13 @@ namespace Player
         {
             string[] parts = line.Trim().Split(new[] { ' ' }, 2);
             string arg = parts.Length > 1 ? parts[1].Trim() : "";
-            if (parts[0] == "touch" || parts[0] == "key" || parts[0] == "click") Input.ReleaseMouse();
+            if (parts[0] == "touch" || parts[0] == "key" || parts[0] == "click" || parts[0] == "type") Input.ReleaseMouse();
             switch (parts[0])
             {
                 case "": return;
                 case "wait": Engine.RunSeconds(float.Parse(arg, CultureInfo.InvariantCulture)); break;
                 case "click": if (!Click(arg)) output.WriteLine("no such object: " + arg); break;
+                case "type": if (!Type(arg)) output.WriteLine("no such object: " + arg.Split(' ')[0]); break;
                 case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg)); break;
                 case "touch": if (!Touch(arg)) output.WriteLine("no such object: " + arg); break;
                 case "screen": output.Write(Screen()); break;
@@ -73,6 +74,16 @@ namespace Player
             GObject obj = FindObject(path);
             if (obj == null || !obj.visible) return false;
             obj.onClick.Call();
+            return true;
+        }
+
+        // Typing into a text field: the rest of the line after the path becomes its text (empty when there is none).
+        static bool Type(string arg)
+        {
+            string[] parts = arg.Split(new[] { ' ' }, 2);
+            GObject obj = FindObject(parts[0]);
+            if (!(obj is GTextInput) || !obj.visible) return false;
+            obj.text = parts.Length > 1 ? parts[1] : "";
             return true;
         }
 

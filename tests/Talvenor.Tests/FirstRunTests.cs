@@ -33,18 +33,22 @@ namespace Talvenor.Tests
         }
 
         [Fact]
-        public void EmptyAndBannedNamesAreRefused()
+        public void TypedNamesAreRefusedWhenEmptyOrBannedAndTakenAsThePlayersOwn()
         {
             if (InFreshGame()) return;
             Boot();
             Run("wait 11");
-            Player.Game.FindObject(NameInput).text = "";
-            Assert.Contains("名字不能为空！", Run("click CoverPanel/Cover_ban/Cover_07\nwait 1\nscreen"));
-            Player.Game.FindObject(NameInput).text = "小" + ReadXml.Instance.m_shieldInfo[2].text;
-            string screen = Run("click CoverPanel/Cover_ban/Cover_07\nwait 1\nscreen");
+            Assert.Contains("名字不能为空！", Run("type " + NameInput + "\nclick CoverPanel/Cover_ban/Cover_07\nwait 1\nscreen"));
+            string screen = Run("type " + NameInput + " 小" + ReadXml.Instance.m_shieldInfo[2].text + "\nclick CoverPanel/Cover_ban/Cover_07\nwait 1\nscreen");
             Assert.Contains("名字不合法！", screen);
             Assert.DoesNotContain("panel NewMainPanel", screen);
             Assert.Equal("", Singleton<PlayerInfoSystem>.GetInstance().PlayerName);
+            Assert.Equal("no such object: CoverPanel/Cover_ban/nothing\n", Run("type CoverPanel/Cover_ban/nothing 海风"));
+
+            Assert.Contains("font_01 GTextField \"海风号\"", Run("type " + NameInput + " 海风号\nclick CoverPanel/Cover_ban/Cover_07\nwait 3\nscreen"));
+            Player.Game.Quit();
+            Engine.Reset(SaveFolder); // what the next start reads
+            Assert.Contains("\"playerName\":\"海风号\"", PlayerPrefs.GetString(GamePrefs.playinfo));
         }
 
         [Fact]
