@@ -119,6 +119,32 @@ namespace Talvenor.Tests
             Assert.Equal(DanIcon(1), Player.Game.FindObject("NewRankPanel/phb_main_1/zzq_01").icon);
         }
 
+        // The winner shown and the star both follow the opponent's score, not the dan's target score: a score above
+        // the target but below the opponent's loses, one below the target but above the opponent's wins.
+        [Fact]
+        public void TheStarFollowsTheWinnerTheResultScreenShows()
+        {
+            if (InFreshGame()) return;
+            ReturningPlayer(Stars(4));
+            Boot();
+            Run(Menu);
+            string start = "NewMainPanel/Main_10";
+            foreach (var (above, stars) in new[] { (true, 3), (false, 4) })
+            {
+                Run("click " + start + "\nwait 7.5");
+                MatchData match = Singleton<MatchSystem>.GetInstance().GetSaveMatchData();
+                int target = ReadXml.Instance.m_danData.Find(d => d.id == match.m_formID).top_score;
+                match.m_otherScore = above ? target * 2 : target / 2;
+                Global.Instance.getEndlessOverScore = above ? target + 1 : target - 1;
+                Tools.LoadScene("TGameMenu");
+                int winner = above ? match.m_otherScore : target - 1;
+                Assert.Contains("Main_Title_01 GTextField \"" + winner + "\"", Run("wait 3\nscreen"));
+                Run("click NewResultPanel\nwait 3");
+                Assert.Equal(stars, Singleton<DanSystem>.GetInstance().GetStarNum());
+                start = "NewRankPanel/phb_main_1/phb_button_01";
+            }
+        }
+
         [Fact]
         public void TheDanRewardIsGivenOnceUntilTheNextSettlement()
         {

@@ -122,7 +122,7 @@ public class NewResultPanel : BasePanelManager
         m_otherMotor.SetRotate(Quaternion.Euler(new Vector3(-6f, -93f, 30f)));
         m_otherMotor.SetRenderImagePos(new Vector3(-0.02f, -0.39f, 4.92f));
 
-        if (score >= dan.top_score)
+        if (score >= data.m_otherScore)
         {
             m_win = true;
             m_role._model.GetComponentInChildren<RoleAction>().PlayHappy();
