@@ -8,6 +8,9 @@ namespace FairyGUI
         float _x, _y, _z, _width, _height, _scaleX = 1f, _scaleY = 1f;
         int _sortingOrder;
         EventListener _onClick, _onTouchBegin, _onTouchEnd;
+        bool _visible = true;
+        internal Controller displayController;
+        internal string[] displayPages;
 
         public GObject() { displayObject = new DisplayObject { gOwner = this }; }
 
@@ -18,7 +21,12 @@ namespace FairyGUI
         public string resourceURL { get { return packageItem?.url; } }
         public DisplayObject displayObject { get; protected set; }
         public bool isDisposed { get; private set; }
-        public bool visible { get; set; } = true;
+        // Its own flag and, with a display gear (display="c1:1" in its view), the page of that controller.
+        public bool visible
+        {
+            get { return _visible && (displayController == null || System.Array.IndexOf(displayPages, displayController.selectedPage) >= 0); }
+            set { _visible = value; }
+        }
         public bool grayed { get; set; }
 
         public EventListener onClick { get { return _onClick ?? (_onClick = new EventListener(this, "onClick")); } }

@@ -5,7 +5,8 @@
 //     <component id="nl9un" name="CG_main_01" extention="Button">    extention: Button, Label, ProgressBar, or none
 //       <controller name="c1" pages="a,b,c" selected="0"/>   page names in order; an index past them throws when set
 //       <transition name="t0"/>                              Play ends on the next frame
-//       Children, added in order; each may have name, visible="false", xy="x,y", size="w,h", text, icon:
+//       Children, added in order; each may have name, visible="false", xy="x,y", size="w,h", text, icon, and
+//       display="c1:1,2" (FairyGUI's display gear): shown only while the component's controller c1 is on page 1 or 2.
 //       <image/> <graph/> <movieclip/> <group/> <text/> <richtext/> <input/> <loader/> <list/>
 //       <component/> <button/> <label/> <progressbar/>                  (plain objects of that kind)
 //       <component src="10bwbr" pkg="Other"/>   made from an item (id or name) of this package, or of package
@@ -171,7 +172,11 @@ namespace FairyGUI
                     com.Controllers.Add(c);
                 }
                 else if (kind == "transition") com.Transitions.Add(new Transition(Attr(e, "name")));
-                else if (CreateChild(item.owner, e) is GObject child) com.AddChild(child);
+                else if (CreateChild(item.owner, e) is GObject child)
+                {
+                    com.AddChild(child);
+                    if (Attr(e, "display") is string display) SetDisplay(com, child, display);
+                }
             }
             com.ConstructFromXML(new XML(item.xml));
             return com;
@@ -192,6 +197,14 @@ namespace FairyGUI
                     if ((Attr(i, "src") != null ? FromSource(pkg, i) : list.GetFromPool(null)) is GObject entry) list.AddChild(Setup(entry, i));
             }
             return Setup(obj, e);
+        }
+
+        static void SetDisplay(GComponent com, GObject child, string display)
+        {
+            string[] parts = display.Split(':');
+            child.displayController = com.GetController(parts[0]);
+            child.displayPages = parts.Length > 1 ? parts[1].Split(',') : new string[0];
+            if (child.displayController == null) Debug.LogError("FairyGUI: controller not found - " + parts[0] + " in " + com.name);
         }
 
         static GObject FromSource(UIPackage pkg, XElement e)
