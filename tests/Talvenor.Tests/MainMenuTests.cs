@@ -123,7 +123,7 @@ namespace Talvenor.Tests
             var before = Counts();
             int advNum = Singleton<SwimTaskSystem>.GetInstance().AdvNum;
             Assert.Contains(SDKMannger.NoVideoDes, Run("click NewMainPanel/free_zuan\nwait 1\nscreen"));
-            Run("click PromptPanel/Prompt_main_1/Aquariu_Eject_02_04\nwait 1\nclick NewMainPanel/Main_05\nwait 2");
+            Run("click PromptPanel/Prompt_main_1/Aquariu_Eject_02_04\nwait 1\nclick NewMainPanel/Main_05\nwait 2\nclick BoxPanel/Chest_08\nwait 1");
             foreach (string video in new[] { "Chest_09/Task_01_04", "Chest_10/btn_adv", "btn_adv" })
             {
                 Assert.Contains(SDKMannger.NoVideoDes, Run("click BoxPanel/" + video + "\nwait 1\nscreen"));
