@@ -246,6 +246,59 @@ namespace Talvenor.Tests
         }
 
         [Fact]
+        public void TheBuildIsOfferedOnlyWithItsHammerAndGold()
+        {
+            if (InFreshGame()) return;
+            Returning(new Dictionary<string, object> { [GamePrefs.poolData] = Pools() });
+            Boot();
+            Assert.Contains("Title_01 GTextField \"0/1\"", Run(ToPool + "\nwait 5\nscreen"));
+            foreach (string button in new[] { "yc_newbutton_04", "yc_cover_button_01" })
+                Assert.Contains("no such object", Run("click FishMainPanel/con_levelUp/0/" + button + "\nwait 1"));
+            Assert.Equal((0, 2000), (Singleton<PlayerInfoSystem>.GetInstance().HammerNum, Item(102)));
+            Assert.Empty(Pool1().m_levelUpData);
+
+            Singleton<PlayerInfoSystem>.GetInstance().HammerNum = 1;  // as a passed pool level gives it
+            Assert.Equal("", Run("click FishMainPanel/con_levelUp/0/yc_newbutton_04\nwait 1"));
+            Assert.Equal((0, 1000), (Singleton<PlayerInfoSystem>.GetInstance().HammerNum, Item(102)));
+            Assert.Single(Pool1().m_levelUpData);
+        }
+
+        [Fact]
+        public void TheNextPoolLevelWaitsForTheBuildingsItNeeds()
+        {
+            if (InFreshGame()) return;
+            PlayerData info = Info();
+            info.levelNum = 3;
+            Returning(new Dictionary<string, object> { [GamePrefs.playinfo] = info });
+            Boot();
+            Run(ToPool);
+            int hearts = Singleton<PlayerInfoSystem>.GetInstance().HeartNum;
+            string screen = Run("click FishMainPanel/yc_button_00\nwait 1\nscreen");
+            Assert.Contains("no such object: FishMainPanel/yc_button_00", screen);
+            Assert.Contains("还差(2)个建筑", screen);
+            Assert.Equal(("FishPool", hearts), (Engine.CurrentScene, Singleton<PlayerInfoSystem>.GetInstance().HeartNum));
+        }
+
+        [Fact]
+        public void AMissionOffersItsRewardOnlyOnceDoneAndItsPlayOnlyBefore()
+        {
+            if (InFreshGame()) return;
+            Returning(new Dictionary<string, object>());
+            Boot();
+            const string mission = "NewFishMissionPanel/list_01/0/";
+            string open = Run(ToPool + "\nclick FishMainPanel/Task_Button_new2\nwait 2\nclick " + mission + "btn_get\nclick " + mission + "btn_playAgain\nwait 1");
+            Assert.Contains("no such object: " + mission + "btn_get", open);
+            Assert.Contains("no such object: " + mission + "btn_playAgain", open);
+            Assert.Equal(0, Item(4001001));
+
+            Run("click " + mission + "phb_button_play\nwait 1");
+            Singleton<SwimTaskSystem>.GetInstance().FinishTask();
+            Tools.LoadScene("FishPool");
+            Assert.Contains("no such object: " + mission + "phb_button_play", Run("wait 5\nclick " + mission + "phb_button_play\nwait 1"));
+            Assert.Equal("FishPool", Engine.CurrentScene);
+        }
+
+        [Fact]
         public void AFishInTheBuiltPoolProducesAndItsProduceIsCollected()
         {
             if (InFreshGame()) return;

@@ -136,6 +136,18 @@ namespace Talvenor.Tests
         }
 
         [Fact]
+        public void TheVideoOpeningsAreNotOfferedForABoxNotOpeningNorAfterTheDaysDiamondBox()
+        {
+            if (InFreshGame()) return;
+            BootReturning(null, null, 1);
+            Singleton<VipSystem>.GetInstance().DiamondBoxAdvOpen = false;
+            string box = Run("click NewMainPanel/Main_05\nwait 2\nclick BoxPanel/btn_adv\nclick BoxPanel/Chest_10/btn_adv\nwait 1");
+            Assert.Contains("no such object: BoxPanel/btn_adv", box);
+            Assert.Contains("no such object: BoxPanel/Chest_10/btn_adv", box);
+            Assert.Null(GameObject.Find("PromptPanel"));
+        }
+
+        [Fact]
         public void ADiamondBoxTakesItsPriceAndAddsTheRolledRewards()
         {
             if (InFreshGame()) return;

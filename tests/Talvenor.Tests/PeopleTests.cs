@@ -162,6 +162,25 @@ namespace Talvenor.Tests
         }
 
         [Fact]
+        public void ARoleOrBoatNotOwnedIsNeitherChosenNorTakenFree()
+        {
+            if (InFreshGame()) return;
+            BootToMenu();
+            string role = Run("click NewMainPanel/graph_touchRole\nwait 2\nclick PeoplePanel/People_04\nclick PeoplePanel/People_04\nclick PeoplePanel/People_04\nscreen\n"
+                + "click PeoplePanel/People_09/main_button_04\nclick PeoplePanel/People_09/main_button_01\nwait 1");
+            Assert.Contains("People_12 GTextField \"安吉拉\"", role);
+            Assert.Contains("no such object: PeoplePanel/People_09/main_button_04", role);
+            Assert.Contains("no such object: PeoplePanel/People_09/main_button_01", role);
+            Assert.False(Singleton<RoleSystem>.GetInstance().RoleIsHave(702002));
+
+            string boat = Run("click PeoplePanel/People_01/Chest_Title_02_02\nwait 2\nclick NewMainPanel/graph_touchMotor\nwait 2\nclick MotorUpPanel/People_04\n"
+                + "click MotorUpPanel/People_09/main_button_01\nclick MotorUpPanel/People_09/btn_try\nwait 1");
+            Assert.Contains("no such object: MotorUpPanel/People_09/main_button_01", boat);
+            Assert.Contains("no such object: MotorUpPanel/People_09/btn_try", boat);
+            Assert.Equal((701001, 801001), (SavedPlayer().usingRoleId, SavedPlayer().usingMotorId));
+        }
+
+        [Fact]
         public void TheIntimacyBarFillsTenAHeartAndTheKissTellsHowToRaiseIt()
         {
             if (InFreshGame()) return;

@@ -152,6 +152,22 @@ namespace Talvenor.Tests
         }
 
         [Fact]
+        public void AVipIsNotOfferedTheVipAgainNorTheDaysGiftsTwice()
+        {
+            if (InFreshGame()) return;
+            BootToMenu();
+            Singleton<PlayerInfoSystem>.GetInstance().IsVip = true;
+            int gold = Have(102), diamonds = Have(101);
+            const string vip = Activity + "n42/";
+            string[] gifts = { vip + "Huodong_main_vipban_01/Open_10", vip + "Huodong_main_vipban_02/Open_10", vip + "Huodong_main_vipban_03/Open_13" };
+            Run("click NewMainPanel/btn_recharge\nclick " + string.Join("\nclick ", gifts) + "\nwait 1");
+            string again = Run("click " + string.Join("\nclick ", gifts) + "\nclick " + vip + "Open_12\nwait 1");
+            foreach (string button in gifts) Assert.Contains("no such object: " + button, again);
+            Assert.Contains("no such object: " + vip + "Open_12", again);
+            Assert.Equal((gold + 2888, diamonds + 5), (Have(102), Have(101)));
+        }
+
+        [Fact]
         public void APaidVipCollectsTheDailyGoldDiamondsAndBox()
         {
             if (InFreshGame()) return;
