@@ -158,11 +158,11 @@ namespace Talvenor.Tests
             Assert.Equal((GameModelType.GameModelType_Level, "601001"), (Global.Instance.currentGameModelType, Global.Instance.currentAdventureId));
             Assert.Equal("TFightScene", Engine.CurrentScene);
 
-            // The run: its teaching steps, left of the ice block, right of the mine, the key and the fish caught before the
-            // finish line.
+            // The run: its teaching steps, left of the ice block, right of the mine, the fish caught in the fish chunk, then the
+            // key before the finish line.
             Run("wait 9\n" + Teach + "wait 3\n" + Teach + "touch prop_9_1(Clone)\nwait 9\n" + Teach + "touch prop_8_1(Clone)\nwait 11\n"
                 + "touch FishItem(Clone)\nwait 6\n" + Teach + "touch FishItem(Clone)\nwait 4\n" + string.Concat(Enumerable.Repeat("touch UI Root/Panel_Fish/ButtonCatchFish\n", 20))
-                + "wait 3\ntouch UI Root/Panel_FishOver/onClickbg\nwait 16\n" + Back);
+                + "wait 3\ntouch UI Root/Panel_FishOver/onClickbg\nwait 26\n" + Back);
             Assert.Equal("FishPool", Engine.CurrentScene);
             Assert.Equal((2, 1), (Tools.JsonToObject<PlayerData>(PlayerPrefs.GetString(GamePrefs.playinfo)).levelNum, Singleton<PlayerInfoSystem>.GetInstance().HammerNum));
             Assert.True(Singleton<FishSystem>.GetInstance().FishIsHave(501001));
@@ -257,6 +257,24 @@ namespace Talvenor.Tests
             Assert.True(Item(102) == 2050 || Item(3001001) == 1);
             Assert.Null(Ui("FishMainPanel/con_fishProp/0"));
             Assert.Equal(0, Singleton<FishSystem>.GetInstance().GetFishPropCount(501001));
+        }
+
+        [Fact]
+        public void APoolLevelWithoutAFishIsPlayedThroughWithNoFishInItsMaps()
+        {
+            if (InFreshGame()) return;
+            Returning(new Dictionary<string, object> { [GamePrefs.playinfo] = new PlayerData { playerName = "阿海星", heartNum = 9, levelNum = 2 } });
+            Boot();
+            Run(ToPool + "\nclick FishMainPanel/yc_button_00\nwait 1");
+            Assert.Equal("601002", Global.Instance.currentAdventureId);
+
+            // The run: its teaching steps, right of the mine and the ice block, then the key before the finish line.
+            Run("wait 8\n" + Teach + "wait 2\n" + Teach + "wait 2\ntouch prop_8_1(Clone)\nwait 6\n" + Teach + "wait 11\ntouch prop_15_1(Clone)\nwait 6");
+            Assert.Null(GameObject.Find("FishItem(Clone)"));
+            Run("wait 22\n" + Back);
+            Assert.Empty(Engine.Exceptions);
+            Assert.Equal("FishPool", Engine.CurrentScene);
+            Assert.Equal(3, Tools.JsonToObject<PlayerData>(PlayerPrefs.GetString(GamePrefs.playinfo)).levelNum);
         }
     }
 }
