@@ -8,8 +8,10 @@ namespace Talvenor.Tests
     // level, and the rules beneath. The ranked race starts with item_01: coins in the middle lane (x = 2), the coin
     // partner in the left lane (x = 0.8) at 40 m, an ice block in the middle at 60 m, fuel on the left at 75 m; then
     // item_02: a magnet on the left at 154 m, a shield on the right (x = 3.2) at 209 m and a mine in the middle at
-    // 219 m. Adventure level 1 plays the same two, then its finish chunk: starfish in the middle from 260 m, a fish at
-    // 293 m, the finish line at 343 m. A touch keeps the finger on the touched object: the boat steers to it.
+    // 219 m. On the far right (x = 4.4) double gold at 45 m, coins from 55 m, the permanent double score at 85 m,
+    // slow-down at 149 m, the big fuel can at 179 m and the rocket at 209 m. Adventure level 1 plays item_01 and item_02,
+    // then its finish chunk: starfish in the middle from 260 m, a fish at 293 m, the finish line at 343 m. A touch keeps
+    // the finger on the touched object: the boat steers to it.
     public class RunTests : GameRun
     {
         const string Teach = "touch UI Root/Panel_TeachUI/ui/bg/onClickbg\n";
@@ -25,6 +27,9 @@ namespace Talvenor.Tests
         static bool Paused { get { return Global.Instance.IsGamePause; } }
 
         static bool Shown(string path) { return GameObject.Find("UI Root/" + path) != null; }
+
+        static int Label(string path) { return int.Parse(GameObject.Find("UI Root/Panel_UI/scoreBg/" + path).GetComponent<UILabel>().text); }
+        static int Distance { get { return Label("integral/playerdistance"); } }
 
         // A player who has played the first run, at the main menu (the searches' random waits fixed).
         void BootAtMainMenu()
@@ -130,7 +135,8 @@ namespace Talvenor.Tests
             Assert.Equal(new[]
             {
                 "LevelOption 2.0 28", "  prop_2_1 28", "  prop_2_1 31", "  prop_2_1 34", "RoleCoin1 0.8 40", "BingKuai 2.0 60",
-                "prop_9_1 0.8 75", "LevelOption 2.0 88", "  prop_2_1 88", "  prop_2_1 91", "  prop_2_1 94",
+                "prop_9_1 0.8 75", "LevelOption 2.0 88", "  prop_2_1 88", "  prop_2_1 91", "  prop_2_1 94", "prop_4_1 4.4 45",
+                "LevelOption 4.4 55", "  prop_2_1 55", "  prop_2_1 58", "  prop_2_1 61", "prop_3_1 4.4 85",
             }, read);
             Assert.Equal(TypeObstacle.Obstacle_BingKuai, level.Find("BingKuai(Clone)").GetComponent<GameObstacle>().type);
         }
@@ -195,6 +201,36 @@ namespace Talvenor.Tests
             Assert.True(Paused);
             Assert.False(Shown("Panel_Revive/UIValue/ButtoFree"));
             Assert.True(Shown("Panel_Revive/UIValue/ButtoAdRevive"));
+        }
+
+        [Fact]
+        public void TheFarRightLaneMeetsEachToolOfTheTableWithItsEffect()
+        {
+            if (InFreshGame()) return;
+            BootAtMainMenu();
+            var log = new System.IO.StringWriter();
+            System.Console.SetOut(log);
+            // double gold (45 m): the three coins after it (55 m) count twice
+            Run(RankedRace + "touch prop_4_1(Clone)\nwait 6");
+            Assert.Equal(60, Label("gold/playerhightdistance"));
+            // the permanent double score (85 m): two points a metre
+            Run("wait 2.5");
+            Assert.Equal(2, GamingMannger.Instance.GetLogGamingNum);
+            // slow-down (149 m): 0.6 of the speed for five seconds
+            Run("wait 7");
+            int from = Distance;
+            Run("wait 1");
+            Assert.InRange(Distance - from, 5, 8);
+            // the big fuel can (179 m)
+            Run("wait 3");
+            Assert.Contains("添加油量：：：30", log.ToString());
+            // the rocket (209 m): three times the speed
+            Run("wait 3.5");
+            from = Distance;
+            Run("wait 1");
+            Assert.InRange(Distance - from, 30, 45);
+            Assert.False(Paused);
+            Assert.Empty(Engine.Exceptions);
         }
 
         [Fact]

@@ -37,24 +37,23 @@ namespace Talvenor.Tests
         public void ARankedRunFinishesTheTaskGroupWhoseRewardIsGrantedOnce()
         {
             if (InFreshGame()) return;
-            // A returning player who has made today's points and double coins, not yet the 60 seconds in one run.
-            var today = new GameTaskData { logTime = DateTime.Now.Ticks };
-            today.taskList.Add(new GameTaskItemData { taskId = 1001 });
-            today.taskList.Add(new GameTaskItemData { taskId = 1002, IsGoOver = true, usinglongTime = 5000 });
-            today.taskList.Add(new GameTaskItemData { taskId = 1003, IsGoOver = true, usinglongTime = 3 });
-            BootToMenu((GamePrefs.teachdata, new TeachData { m_firstGame = true, m_box = true, m_rank = true }),
-                (GamePrefs.playertaskdata, today));
+            // A returning player whose tasks of the day are not begun.
+            BootToMenu((GamePrefs.teachdata, new TeachData { m_firstGame = true, m_box = true, m_rank = true }));
             random_item reward = TaskSystem.GetInstance().GetAllPropInfo()[0].m_propInfo;
             int before = Have(reward.item_id);
             Run("click NewMainPanel/Task_Button_new\nclick TaskPanel/task/btn_get\nclick FishPropPanel/fish_tanchu_1/button_04\nclick TaskPanel/task/Task_Eject_new/Task_Eject_10\nwait 1");
             Assert.Equal(before, Have(reward.item_id));
 
-            // the ranked race on the left lane for a minute: the run shows the task done, its end saves it
+            // the ranked race on the far right lane for a minute, over three double gold coins and past 5000 points: the run
+            // shows the task done, its end saves it
             UnityEngine.Random.InitState(1);
-            Assert.Contains("label count: 60/60", Run("click NewMainPanel/Main_10\nwait 9\ntouch prop_9_1(Clone)\nwait 61\nscreen"));
+            Assert.Contains("label count: 60/60", Run("click NewMainPanel/Main_10\nwait 9\ntouch prop_4_1(Clone)\nwait 61\nscreen"));
             Run("touch UI Root/Panel_UI/buttonpause\ntouch UI Root/Panel_Pause/UIValue/ButtoExit\nwait 10\ntouch UI Root/Panel_Over/UIValue/aftertask/ButtoBack\nwait 8");
             before = Have(reward.item_id);
-            Assert.Contains("单局坚持60秒(60/60)", Run("click NewMainPanel/Task_Button_new\nscreen"));
+            string tasks = Run("click NewMainPanel/Task_Button_new\nscreen");
+            Assert.Contains("单局坚持60秒(60/60)", tasks);
+            Assert.Contains("单局获得5000积分(5000/5000)", tasks);
+            Assert.Contains("累计吃到3个双倍金币[img]ui://5qisuaa9x005[/img](3/3)", tasks);
             string screen = Run("click TaskPanel/task/btn_get\nclick TaskPanel/task/btn_get\nclick TaskPanel/task/list_jiangli/0\nwait 1\nscreen");
 
             Assert.Equal(before + reward.item_count, Have(reward.item_id));
