@@ -8,10 +8,11 @@ namespace Talvenor.Tests
     // level, and the rules beneath. The ranked race starts with item_01: coins in the middle lane (x = 2), the coin
     // partner in the left lane (x = 0.8) at 40 m, an ice block in the middle at 60 m, fuel on the left at 75 m; then
     // item_02: a magnet on the left at 154 m, a shield on the right (x = 3.2) at 209 m and a mine in the middle at
-    // 219 m. On the far right (x = 4.4) double gold at 45 m, coins from 55 m, the permanent double score at 85 m,
-    // slow-down at 149 m, the big fuel can at 179 m and the rocket at 209 m. Adventure level 1 plays item_01 and item_02,
-    // then its finish chunk: starfish in the middle from 260 m, a fish at 293 m, the finish line at 343 m. A touch keeps
-    // the finger on the touched object: the boat steers to it.
+    // 219 m. On the far left (x = -0.4) a long ramp at 50 m and a spring pad at 169 m; on the far right (x = 4.4) double
+    // gold at 45 m, coins from 55 m, the permanent double score at 85 m, slow-down at 149 m, the big fuel can at 179 m and
+    // the rocket at 209 m. The sixth chunk (a game_ map, from 565 m) has a seagull flying at the boat. Adventure level 1
+    // plays item_01 and item_02, then its finish chunk: starfish in the middle from 260 m, a fish at 293 m, the finish
+    // line at 343 m. A touch keeps the finger on the touched object: the boat steers to it.
     public class RunTests : GameRun
     {
         const string Teach = "touch UI Root/Panel_TeachUI/ui/bg/onClickbg\n";
@@ -30,6 +31,17 @@ namespace Talvenor.Tests
 
         static int Label(string path) { return int.Parse(GameObject.Find("UI Root/Panel_UI/scoreBg/" + path).GetComponent<UILabel>().text); }
         static int Distance { get { return Label("integral/playerdistance"); } }
+
+        // Runs up to the given seconds of the game, a little at a time, until the thing is seen.
+        static bool Within(float seconds, System.Func<bool> seen)
+        {
+            for (float end = Time.time + seconds; Time.time < end; )
+            {
+                Player.Game.Run("wait 0.1");
+                if (seen()) return true;
+            }
+            return false;
+        }
 
         // A player who has played the first run, at the main menu (the searches' random waits fixed).
         void BootAtMainMenu()
@@ -136,7 +148,7 @@ namespace Talvenor.Tests
             {
                 "LevelOption 2.0 28", "  prop_2_1 28", "  prop_2_1 31", "  prop_2_1 34", "RoleCoin1 0.8 40", "BingKuai 2.0 60",
                 "prop_9_1 0.8 75", "LevelOption 2.0 88", "  prop_2_1 88", "  prop_2_1 91", "  prop_2_1 94", "prop_4_1 4.4 45",
-                "LevelOption 4.4 55", "  prop_2_1 55", "  prop_2_1 58", "  prop_2_1 61", "prop_3_1 4.4 85",
+                "LevelOption 4.4 55", "  prop_2_1 55", "  prop_2_1 58", "  prop_2_1 61", "prop_3_1 4.4 85", "ChangTiaoTai -0.4 50",
             }, read);
             Assert.Equal(TypeObstacle.Obstacle_BingKuai, level.Find("BingKuai(Clone)").GetComponent<GameObstacle>().type);
         }
@@ -229,6 +241,25 @@ namespace Talvenor.Tests
             from = Distance;
             Run("wait 1");
             Assert.InRange(Distance - from, 30, 45);
+            Assert.False(Paused);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void TheFarLeftLaneJumpsTheRampBouncesOnTheSpringPadAndMeetsTheSeagullsBombs()
+        {
+            if (InFreshGame()) return;
+            BootAtMainMenu();
+            Run(RankedRace + "touch ChangTiaoTai(Clone)");
+            // the long ramp (50 m): a jump, then down on the water
+            Assert.True(Within(6, () => Hero.transform.position.y > 0.5f));
+            Run("wait 1");
+            Assert.Equal(0f, Hero.transform.position.y, 1);
+            // the spring pad (169 m) bounces the boat high
+            Assert.True(Within(14, () => Hero.transform.position.y > 3f));
+            // the seagull of the sixth chunk drops its water bombs in the boat's way: the screen goes black
+            Assert.False(Shown("UICamera/hei"));
+            Assert.True(Within(45, () => Shown("UICamera/hei")));
             Assert.False(Paused);
             Assert.Empty(Engine.Exceptions);
         }

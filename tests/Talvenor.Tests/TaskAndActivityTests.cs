@@ -64,6 +64,24 @@ namespace Talvenor.Tests
         }
 
         [Fact]
+        public void TheLongRampsOfARankedRunCountForTheThirdGroup()
+        {
+            if (InFreshGame()) return;
+            // A returning player at the day's third group of tasks.
+            var today = new GameTaskData { currentTaskGround = 3, logTime = DateTime.Now.Ticks };
+            today.OverGroundList.AddRange(new[] { 1, 2 });
+            foreach (int id in new[] { 1007, 1008, 1009 }) today.taskList.Add(new GameTaskItemData { taskId = id });
+            BootToMenu((GamePrefs.teachdata, new TeachData { m_firstGame = true, m_box = true, m_rank = true }), (GamePrefs.playertaskdata, today));
+
+            // the ranked race on the far left lane, over the long ramps of its first, third and fifth chunks
+            UnityEngine.Random.InitState(1);
+            Run("click NewMainPanel/Main_10\nwait 9\ntouch ChangTiaoTai(Clone)\nwait 50\ntouch UI Root/Panel_UI/buttonpause\n"
+                + "touch UI Root/Panel_Pause/UIValue/ButtoExit\nwait 10\ntouch UI Root/Panel_Over/UIValue/aftertask/ButtoBack\nwait 8");
+            Assert.Contains("累计冲上3次长跳台(3/3)", Run("click NewMainPanel/Task_Button_new\nscreen"));
+            Assert.True(Tools.getTaskData().taskList[1].IsGoOver);
+        }
+
+        [Fact]
         public void AllFourGroupsOfTheDayCanBeCollected()
         {
             if (InFreshGame()) return;
