@@ -40,10 +40,10 @@ namespace Player
             switch (parts[0])
             {
                 case "": return;
-                case "wait": Engine.RunSeconds(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+                case "wait": if (float.TryParse(arg, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float seconds)) Engine.RunSeconds(seconds); else output.WriteLine("bad number: " + arg); break;
                 case "click": if (!Click(arg)) output.WriteLine("no such object: " + arg); break;
                 case "type": if (!Type(arg)) output.WriteLine("no such object: " + arg.Split(' ')[0]); break;
-                case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg)); break;
+                case "key": if (Enum.TryParse(arg, out KeyCode key)) Input.PressKey(key); else output.WriteLine("no such key: " + arg); break;
                 case "touch": if (!Touch(arg)) output.WriteLine("no such object: " + arg); break;
                 case "screen": output.Write(Screen()); break;
                 default: output.WriteLine("unknown command: " + parts[0]); return;
