@@ -24,7 +24,7 @@ public class GameUIPanelController : SingletonRenvilin<GameUIPanelController>
         BasePanelManager panel = null;
         if (m_uiPanelStack.Count==0)
         {
-            panel = m_uiPanelStack.Peek();
+            panel = null;
         }
         else
         {
