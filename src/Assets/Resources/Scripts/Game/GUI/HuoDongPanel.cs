@@ -804,7 +804,7 @@ public class HuoDongPanel : BasePanelManager
         AudioManager.Instance.Play(141);
         logAcivityData _acivitydata = getLogAcivity();
 
-        if (!Tools.IsCurrentDay(_acivitydata.logsvenrewarddata.getRewardTime) )
+        if (!Tools.IsCurrentDay(_acivitydata.logsvenrewarddata.getRewardTime) && _acivitydata.logsvenrewarddata.currentDay < _acivitydata.logsvenrewarddata.sevenRewardList.Count)
         {
             _acivitydata.logsvenrewarddata.getRewardTime = System.DateTime.Now.Ticks;
             _acivitydata.logsvenrewarddata.sevenRewardList[_acivitydata.logsvenrewarddata.currentDay] = 0;
@@ -1022,6 +1022,8 @@ public class HuoDongPanel : BasePanelManager
             //算出两次登陆的时间间隔
             TimeSpan _timespan = new TimeSpan(DateTime.Now.Ticks - _acivitydata.logsignrewarddata.getRewardTime);
             _day = _timespan.Days - 1;
+            if (_day < 0)
+                _day = 0;
             _acivitydata.logsignrewarddata.currentDay += _day;
 
             if (_acivitydata.logsignrewarddata.currentDay < 0)
