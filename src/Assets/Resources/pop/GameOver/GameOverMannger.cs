@@ -106,6 +106,8 @@ public class GameOverMannger : MonoBehaviour {
     private int newAddvalue = 0;
     private bool IsLevelModelPass = false;
     private bool IsPlayGoldEffect = false;
+    private Dictionary<int, int> dailyTaskUsed = new Dictionary<int, int>();
+    private System.Random dailyTaskRandom = new System.Random();
     void Awake()
     {
         Transform t_mudi = transform.Find("UIValue");
@@ -707,6 +709,7 @@ public class GameOverMannger : MonoBehaviour {
         {
             base.StartCoroutine(setLevelStarFunc(0, 0f));
             task_passLevel.gameObject.SetActive(false);
+            dailyTaskUsed.Clear();
             for (int i = 0; i < 3; i++)
             {
                 GameTaskItemData _itemdata = null;
@@ -732,6 +735,7 @@ public class GameOverMannger : MonoBehaviour {
         }
         else
         {
+            dailyTaskUsed.Clear();
             for (int i = 0; i < 3; i++)
             {
                 GameTaskItemData _itemdata = null;
@@ -790,27 +794,24 @@ public class GameOverMannger : MonoBehaviour {
     {
         dailytask t_data = null;
 
-        Dictionary<int, int> objexxd = new Dictionary<int, int>();
-
-
         if (t_taskdata == null)
         {
 
 
             List<dailytask> m_list = ReadXml.Instance.m_dailyTaskList[groundId];
-            System.Random aandom = new System.Random(); 
+            System.Random aandom = dailyTaskRandom;
             int xdxd = aandom.Next(0, m_list.Count - 1);
 
             t_data = m_list[xdxd];
 
-            while (objexxd.ContainsKey(t_data.task_condition))
+            while (dailyTaskUsed.ContainsKey(xdxd) && dailyTaskUsed.Count < m_list.Count - 1)
             {
                 xdxd = aandom.Next(0, m_list.Count - 1);
 
                 t_data = m_list[xdxd];
             }
 
-            objexxd.Add(xdxd,xdxd);
+            dailyTaskUsed[xdxd] = xdxd;
 
             t_data = m_list[xdxd];
             t_taskdata = new GameTaskItemData();
@@ -852,25 +853,22 @@ public class GameOverMannger : MonoBehaviour {
     {
         challengetask t_data = null;
 
-        Dictionary<int, int> objexxd = new Dictionary<int, int>();
-
-
         if (t_taskdata == null)
         {
             List<challengetask> m_list = ReadXml.Instance.m_challengetask1[groundId];
-            System.Random aandom = new System.Random();
+            System.Random aandom = dailyTaskRandom;
             int xdxd = aandom.Next(0, m_list.Count - 1);
 
             t_data = m_list[xdxd];
 
-            while (objexxd.ContainsKey(t_data.task_condition))
+            while (dailyTaskUsed.ContainsKey(xdxd) && dailyTaskUsed.Count < m_list.Count - 1)
             {
                 xdxd = aandom.Next(0, m_list.Count - 1);
 
                 t_data = m_list[xdxd];
             }
 
-            objexxd.Add(xdxd, xdxd);
+            dailyTaskUsed[xdxd] = xdxd;
 
             t_data = m_list[xdxd];
             t_taskdata = new GameTaskItemData();
