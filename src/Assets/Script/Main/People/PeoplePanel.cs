@@ -482,6 +482,9 @@ public class PeoplePanel :BasePanelManager {
 		if (touchPoint.x + 20f < m_touchPoint.x) {
 			OnRightClick();
 		}
+		if (Mathf.Abs(touchPoint.x - m_touchPoint.x) <= 20f) {
+			ButtonEvent(true);
+		}
 	}
 
 	private void OnTouchBegin() {
