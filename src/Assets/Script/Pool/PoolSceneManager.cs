@@ -10,6 +10,7 @@ public class PoolSceneManager : MonoBehaviour {
     public int m_plusTime;
     private PoolType m_poolType;
     private List<GameObject> m_allRoleObj = new List<GameObject>();
+    private Dictionary<GameObject, PoolType> m_rolePoolType = new Dictionary<GameObject, PoolType>();
     private List<int> m_hammer = new List<int>();
     private Vector3 m_visitPos = new Vector3(-84.8f, 14f, 21f); 
     void Awake()
@@ -171,6 +172,7 @@ public class PoolSceneManager : MonoBehaviour {
         HammerAction action = go.GetComponentInChildren<HammerAction>();
         action.SetPos(pos);
         action.ModelName = name;
+        m_rolePoolType[go] = m_poolType;
         m_allRoleObj.Add(go);
     }
 
@@ -205,7 +207,7 @@ public class PoolSceneManager : MonoBehaviour {
                 HammerAction child = m_allRoleObj[j].GetComponentInChildren<HammerAction>();
                 if (pos[i] == child.GetPos())
                 {
-                    switch (m_poolType)
+                    switch (m_rolePoolType[m_allRoleObj[j]])
                     {
                         case PoolType.one:
                             HouseOne houseOne = GameObject.Find("House").GetComponent<HouseOne>();
@@ -247,7 +249,7 @@ public class PoolSceneManager : MonoBehaviour {
                 HammerAction child = m_allRoleObj[j].GetComponentInChildren<HammerAction>();
                 if (pos[i] == child.GetPos())
                 {
-                    switch (m_poolType)
+                    switch (m_rolePoolType[m_allRoleObj[j]])
                     {
                         case PoolType.one:
                             HouseOne houseOne = GameObject.Find("House").GetComponent<HouseOne>();
