@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 public class HammerAction : MonoBehaviour
@@ -72,16 +73,16 @@ public class HammerAction : MonoBehaviour
 			switch (text)
 			{
 			case "Idle1":
-				base.transform.parent.localPosition = new Vector3(float.Parse(array[0]) - 1f, float.Parse(array[1]), float.Parse(array[2]) + 1f);
+				base.transform.parent.localPosition = new Vector3(float.Parse(array[0], CultureInfo.InvariantCulture) - 1f, float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture) + 1f);
 				break;
 			case "Idle2":
-				base.transform.parent.localPosition = new Vector3(float.Parse(array[0]) + 1f, float.Parse(array[1]), float.Parse(array[2]) + 1f);
+				base.transform.parent.localPosition = new Vector3(float.Parse(array[0], CultureInfo.InvariantCulture) + 1f, float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture) + 1f);
 				break;
 			case "Idle3":
-				base.transform.parent.localPosition = new Vector3(float.Parse(array[0]) - 1f, float.Parse(array[1]), float.Parse(array[2]) - 1f);
+				base.transform.parent.localPosition = new Vector3(float.Parse(array[0], CultureInfo.InvariantCulture) - 1f, float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture) - 1f);
 				break;
 			case "Idle4":
-				base.transform.parent.localPosition = new Vector3(float.Parse(array[0]) + 1f, float.Parse(array[1]), float.Parse(array[2]) - 1f);
+				base.transform.parent.localPosition = new Vector3(float.Parse(array[0], CultureInfo.InvariantCulture) + 1f, float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture) - 1f);
 				break;
 			}
 			AudioManager.Instance.Play(242);

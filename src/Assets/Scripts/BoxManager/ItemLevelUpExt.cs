@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using FairyGUI;
 using Talvenor.Cover;
@@ -106,7 +107,7 @@ public class ItemLevelUpExt : UI_yc_lvup
         if (m_gameCamera != null)
         {
             string[] str =m_info.levelUp_pos.Split(',');
-            Vector3 pos = m_gameCamera.WorldToScreenPoint(new Vector3(float.Parse(str[0]), float.Parse(str[1]), float.Parse(str[2])));
+            Vector3 pos = m_gameCamera.WorldToScreenPoint(new Vector3(float.Parse(str[0], CultureInfo.InvariantCulture), float.Parse(str[1], CultureInfo.InvariantCulture), float.Parse(str[2], CultureInfo.InvariantCulture)));
             pos = new Vector3(pos.x / m_screenx * 720f, pos.y / m_screeny * 1280f, pos.z);
             this.displayObject.SetPosition(pos.x - this.width + 50, 1280f - pos.y - this.height, pos.z);
         }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 public class MatchSystem : Singleton<MatchSystem> {
@@ -37,7 +38,7 @@ public class MatchSystem : Singleton<MatchSystem> {
         m_data.m_otherUseMotor = GetMotor();
         m_data.m_playName = GetName();
         m_data.m_otherTimes = _data.sorce_time;
-        m_data.m_otherScore = (int)(_data.top_score * Random.Range( float.Parse(factor[0]) , float.Parse(factor[1]) ) );
+        m_data.m_otherScore = (int)(_data.top_score * Random.Range( float.Parse(factor[0], CultureInfo.InvariantCulture) , float.Parse(factor[1], CultureInfo.InvariantCulture) ) );
         
         SaveMatchData();
         return m_data;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Talvenor.Cover;
 using UnityEngine;
 
@@ -54,7 +55,7 @@ public class ItemBuildTimeExt : UI_yc_time
         if ((this.m_gameCamera != null))
         {
             string[] strArrays = this.m_pos.Split(new char[] { ',' });
-            Vector3 vector3 = this.m_gameCamera.WorldToScreenPoint(new Vector3(float.Parse(strArrays[0]), float.Parse(strArrays[1]), float.Parse(strArrays[2])));
+            Vector3 vector3 = this.m_gameCamera.WorldToScreenPoint(new Vector3(float.Parse(strArrays[0], CultureInfo.InvariantCulture), float.Parse(strArrays[1], CultureInfo.InvariantCulture), float.Parse(strArrays[2], CultureInfo.InvariantCulture)));
             vector3 = new Vector3(vector3.x / (float)this.m_screenx * 720f, vector3.y / (float)this.m_screeny * 1280f, vector3.z);
             base.displayObject.SetPosition(vector3.x - base.width + 110f, 1280f - vector3.y - base.height - 70f, vector3.z);
             this.m_time -= Time.deltaTime;

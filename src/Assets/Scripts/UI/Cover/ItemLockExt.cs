@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using FairyGUI;
 using FairyGUI.Utils;
 using Talvenor.Cover;
@@ -77,7 +78,7 @@ public class ItemLockExt : UI_yc_tb_main
         if(m_gameCamera!=null)
         {
             string[] strs = m_info.levelUp_pos.Split(',');
-            Vector3 firstPos = m_gameCamera.WorldToScreenPoint(new Vector3(float.Parse(strs[0]), float.Parse(strs[1]), float.Parse(strs[2])));
+            Vector3 firstPos = m_gameCamera.WorldToScreenPoint(new Vector3(float.Parse(strs[0], CultureInfo.InvariantCulture), float.Parse(strs[1], CultureInfo.InvariantCulture), float.Parse(strs[2], CultureInfo.InvariantCulture)));
             firstPos = new Vector3(firstPos.x / m_screenx * 720, firstPos.y / m_screeny * 1280, firstPos.z);
 
             displayObject.SetPosition(firstPos.x - width/2,1280 - firstPos.y - height,firstPos.z);
