@@ -139,7 +139,7 @@ public class FishAction : MonoBehaviour
 			this.PointLeft();
 		}
 		this.m_point = this.m_x;
-		Tweener tweener = base.transform.DOLocalMove(new Vector3((float)this.m_x, (float)this.m_y, (float)this.m_z), (float)this.m_time, false);
+		Tweener tweener = this.m_moveFish = base.transform.DOLocalMove(new Vector3((float)this.m_x, (float)this.m_y, (float)this.m_z), (float)this.m_time, false);
 		tweener.OnComplete(new TweenCallback(this.FishMoveFinish));
 	}
 
