@@ -58,7 +58,7 @@ public class FishPoolAction : MonoBehaviour
 		float num = localPosition.z - this.m_tagPos.z;
 		float num2 = localPosition.x - this.m_tagPos.x;
 		float num3 = num / num2;
-		num3 = Mathf.Atan(num3);
+		num3 = Mathf.Atan(num3) * Mathf.Rad2Deg;
 		if (num > 0f)
 		{
 			if (num2 < 0f)
