@@ -1735,10 +1735,12 @@ public class GameControl : MonoBehaviour
                 if (t_transform.x >= boundaryMax)
                 {
                     t_transform.x = boundaryMax;
+                    transform.position = t_transform;
                 }
                 else if (t_transform.x <= boundaryMin)
                 {
                     t_transform.x = boundaryMin;
+                    transform.position = t_transform;
                 }
             }
             else
@@ -1746,11 +1748,13 @@ public class GameControl : MonoBehaviour
                 if (t_transform.x >= moveMax)
                 {
                     t_transform.x = moveMax;
+                    transform.position = t_transform;
                     return;
                 }
                 else if (t_transform.x <= moveMin)
                 {
                     t_transform.x = moveMin;
+                    transform.position = t_transform;
                     return;
                 }
             }
