@@ -196,7 +196,7 @@ public class GamingFishMannger : MonoBehaviour
   {
     yield return new WaitForSeconds(1.0f);
     GamingFishItem _item=GamingMannger.Instance.getFishData();
-    if(_item!=null&&fishBg.alpha==255)
+    if(_item!=null&&fishBg.alpha>=1f)
     {
       _item.IsAtk=true;
     }
