@@ -496,6 +496,7 @@ public class MainPanel : BasePanelManager
                     Singleton<ShopSystem>.GetInstance().SaveGiftInfo();
                     m_randomGift = data;
                     ShowGiftIcon();
+                    return;
                 }
                 else
                 {
@@ -505,6 +506,7 @@ public class MainPanel : BasePanelManager
                         {
                             m_randomGift = data;
                             ShowGiftIcon();
+                            return;
                         }
                         else
                         {

@@ -691,6 +691,7 @@ public class NewMainPanel : BasePanelManager
                     Singleton<ShopSystem>.GetInstance().SaveGiftInfo();
                     m_randomGift = gift;
                     ShowGiftIcon();
+                    return;
                 }
                 else if (gift.m_startTime + gift.m_existTime >= m_nowtime)//2
                 {
@@ -698,6 +699,7 @@ public class NewMainPanel : BasePanelManager
                     {
                         m_randomGift = gift;
                         ShowGiftIcon();
+                        return;
                     }
                     else
                     {
