@@ -45,9 +45,10 @@ namespace UnityEngine
 
     public class AnimationClip : Object
     {
-        internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
+        readonly List<AnimationEvent> added = new List<AnimationEvent>();
+        public AnimationEvent[] events { get { return added.ToArray(); } }
         public float length { get; set; } = 1f;
-        public void AddEvent(AnimationEvent e) { events.Add(e); }
+        public void AddEvent(AnimationEvent e) { added.Add(e); }
     }
 
     public class AnimationEvent

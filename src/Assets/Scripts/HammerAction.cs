@@ -55,6 +55,10 @@ public class HammerAction : MonoBehaviour
 		animationEvent.functionName = "PlayAction";
 		for (int i = 0; i < this.m_allActionName.Count; i++)
 		{
+			if (Array.Exists(this.m_ani.GetClip(this.m_allActionName[i]).events, (AnimationEvent e) => e.functionName == "PlayAction"))
+			{
+				continue;
+			}
 			animationEvent.time = this.m_ani.GetClip(this.m_allActionName[i]).length;
 			this.m_ani.GetClip(this.m_allActionName[i]).AddEvent(animationEvent);
 		}
