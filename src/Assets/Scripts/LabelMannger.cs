@@ -62,6 +62,7 @@ public class LabelMannger : MonoBehaviour
                 else
                 {
                     GameObject obj = transform.GetChild(i).gameObject;
+                    obj.SetActive(true);
                     obj.GetComponent<LabelItem>().onSetNumData(goldNumStr[i], type);
                 }
             }
