@@ -165,7 +165,7 @@ public class ItemSystem : Singleton<ItemSystem> {
             return GetItemData(102).m_haveNum;
         }
         set{
-            if ( GetItemData(102).m_haveNum < GetItemInfo(102).item_ceiling ){
+            if ( value < GetItemData(102).m_haveNum || GetItemData(102).m_haveNum < GetItemInfo(102).item_ceiling ){
                 GetItemData(102).m_haveNum = value;
                 
                 if ( m_goldCallBack != null ){
@@ -180,7 +180,7 @@ public class ItemSystem : Singleton<ItemSystem> {
             return GetItemData(101).m_haveNum;
         }
         set{
-            if ( GetItemData(101).m_haveNum < GetItemInfo(101).item_ceiling ){
+            if ( value < GetItemData(101).m_haveNum || GetItemData(101).m_haveNum < GetItemInfo(101).item_ceiling ){
                 GetItemData(101).m_haveNum = value;
                 if ( m_diamondCallBack != null ){
                     m_diamondCallBack();
@@ -196,7 +196,7 @@ public class ItemSystem : Singleton<ItemSystem> {
             return GetItemData(3001001).m_haveNum;
         }
         set{
-            if ( GetItemData(3001001).m_haveNum < GetItemInfo(3001001).item_ceiling ){
+            if ( value < GetItemData(3001001).m_haveNum || GetItemData(3001001).m_haveNum < GetItemInfo(3001001).item_ceiling ){
                 GetItemData(3001001).m_haveNum = value;
                 SaveItemData();
             }
@@ -207,7 +207,7 @@ public class ItemSystem : Singleton<ItemSystem> {
             return GetItemData(3001002).m_haveNum;
         }
         set{
-            if ( GetItemData(3001002).m_haveNum < GetItemInfo(3001002).item_ceiling ){
+            if ( value < GetItemData(3001002).m_haveNum || GetItemData(3001002).m_haveNum < GetItemInfo(3001002).item_ceiling ){
                 GetItemData(3001002).m_haveNum = value;
                 SaveItemData();
             }
@@ -218,7 +218,7 @@ public class ItemSystem : Singleton<ItemSystem> {
             return GetItemData(3001003).m_haveNum;
         }
         set{
-            if ( GetItemData(3001003).m_haveNum < GetItemInfo(3001003).item_ceiling ){
+            if ( value < GetItemData(3001003).m_haveNum || GetItemData(3001003).m_haveNum < GetItemInfo(3001003).item_ceiling ){
                 GetItemData(3001003).m_haveNum = value;
                 SaveItemData();
             }
@@ -229,7 +229,7 @@ public class ItemSystem : Singleton<ItemSystem> {
             return GetItemData(3001004).m_haveNum;
         }
         set{
-            if ( GetItemData(3001004).m_haveNum < GetItemInfo(3001004).item_ceiling ){
+            if ( value < GetItemData(3001004).m_haveNum || GetItemData(3001004).m_haveNum < GetItemInfo(3001004).item_ceiling ){
                 GetItemData(3001004).m_haveNum = value;
                 SaveItemData();
             }
@@ -241,7 +241,7 @@ public class ItemSystem : Singleton<ItemSystem> {
             return GetItemData(4001001).m_haveNum;
         }
         set{
-            if ( GetItemData(4001001).m_haveNum < GetItemInfo(4001001).item_ceiling ){
+            if ( value < GetItemData(4001001).m_haveNum || GetItemData(4001001).m_haveNum < GetItemInfo(4001001).item_ceiling ){
                 GetItemData(4001001).m_haveNum = value;
                 SaveItemData();
             }
@@ -252,7 +252,7 @@ public class ItemSystem : Singleton<ItemSystem> {
             return GetItemData(4001004).m_haveNum;
         }
         set{
-            if ( GetItemData(4001004).m_haveNum < GetItemInfo(4001004).item_ceiling ){
+            if ( value < GetItemData(4001004).m_haveNum || GetItemData(4001004).m_haveNum < GetItemInfo(4001004).item_ceiling ){
                 GetItemData(4001004).m_haveNum = value;
                 SaveItemData();
             }
@@ -263,7 +263,7 @@ public class ItemSystem : Singleton<ItemSystem> {
             return GetItemData(4001002).m_haveNum;
         }
         set{
-            if ( GetItemData(4001002).m_haveNum < GetItemInfo(4001002).item_ceiling ){
+            if ( value < GetItemData(4001002).m_haveNum || GetItemData(4001002).m_haveNum < GetItemInfo(4001002).item_ceiling ){
                 GetItemData(4001002).m_haveNum = value;
                 SaveItemData();
             }
@@ -274,7 +274,7 @@ public class ItemSystem : Singleton<ItemSystem> {
             return GetItemData(4001003).m_haveNum;
         }
         set{
-            if ( GetItemData(4001003).m_haveNum < GetItemInfo(4001003).item_ceiling ){
+            if ( value < GetItemData(4001003).m_haveNum || GetItemData(4001003).m_haveNum < GetItemInfo(4001003).item_ceiling ){
                 GetItemData(4001003).m_haveNum = value;
                 SaveItemData();
             }
@@ -285,7 +285,7 @@ public class ItemSystem : Singleton<ItemSystem> {
             return GetItemData(4001004).m_haveNum;
         }
         set{
-            if ( GetItemData(4001004).m_haveNum < GetItemInfo(4001004).item_ceiling ){
+            if ( value < GetItemData(4001004).m_haveNum || GetItemData(4001004).m_haveNum < GetItemInfo(4001004).item_ceiling ){
                 GetItemData(4001004).m_haveNum = value;
                 SaveItemData();
             }
