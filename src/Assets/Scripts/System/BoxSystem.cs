@@ -158,7 +158,7 @@ public class BoxSystem : Singleton<BoxSystem>
     #region 免费宝箱
     public bool FreeBoxCanOpen()
     {
-        return GetBox(BoxType.FREE).m_open;
+        return GetBoxTime(BoxType.FREE) <= 0;
     }
 
     public List<random_item> OpenFreeBox()
