@@ -478,7 +478,7 @@ public class FishSystem : Singleton<FishSystem>
 
             ItemData resData = Singleton<ItemSystem>.GetInstance().GetItemData(levelInfo.levelup_res);
             ItemData levelData = Singleton<ItemSystem>.GetInstance().GetItemData(levelInfo.levelup_items);
-            if (resData.m_haveNum < levelInfo.levelup_res || levelData.m_haveNum < levelInfo.levelup_items)
+            if (resData.m_haveNum >= levelInfo.res_count && levelData.m_haveNum >= levelInfo.items_count)
             {
                 Singleton<ItemSystem>.GetInstance().CutItem(levelInfo.levelup_res, levelInfo.res_count);
                 Singleton<ItemSystem>.GetInstance().CutItem(levelInfo.levelup_items, levelInfo.items_count);
@@ -489,7 +489,7 @@ public class FishSystem : Singleton<FishSystem>
             aquatic_level levelInfo = GetLevelUpInfo(fishId);
             ItemData resData = Singleton<ItemSystem>.GetInstance().GetItemData(levelInfo.levelup_res);
             ItemData levelData = Singleton<ItemSystem>.GetInstance().GetItemData(4001004);
-            if (resData.m_haveNum < levelInfo.levelup_res || levelData.m_haveNum < levelInfo.levelup_items)
+            if (resData.m_haveNum >= levelInfo.res_count && levelData.m_haveNum >= levelInfo.items_count)
             {
                 Singleton<ItemSystem>.GetInstance().CutItem(levelInfo.levelup_res, levelInfo.res_count);
                 Singleton<ItemSystem>.GetInstance().CutItem(4001004, levelInfo.items_count);
