@@ -183,8 +183,8 @@ public class SevenDaySystem : Singleton<SevenDaySystem>
     {
         bool yes = false;
 
-        int before = (int)(m_timeBefore / 60f / 60f / 24f);
-        int now = (int)(m_timeNow / 60f / 60f / 24f) + 1;
+        int before = (int)(m_timeBefore / 60 / 60 / 24);
+        int now = (int)(m_timeNow / 60 / 60 / 24) + 1;
         if (now - before > 7)
         {
             yes = true;
