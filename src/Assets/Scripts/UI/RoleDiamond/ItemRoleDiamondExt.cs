@@ -41,6 +41,10 @@ public class ItemRoleDiamondExt : UI_yc_zuanshi
 
     protected void OnItemClick()
     {
+        if (m_isClick)
+        {
+            return;
+        }
         AudioManager.Instance.Play(SoundIndex.SOUND_INDEX_BUMB);
         m_isClick = true;
         PlayerInfoSystem.GetInstance().RemoveDiaond(m_pos);
