@@ -1832,7 +1832,7 @@ public class GamingMannger : MonoBehaviour
         }
         if (isDoubleIntegral)
         {
-            valueInteral = GetLogGamingNum * 2;
+            valueInteral = GetLogGamingNum;
         }
         float newCount = dilta * valueInteral;
         logPlayerIntegralCount += newCount;
