@@ -34,7 +34,7 @@ namespace Talvenor.Denglu
 			m_Shop_usually_02 = (GLoader)GetChild("Shop_usually_02");
 			m_Shop_usually_03 = (GTextField)GetChild("Shop_usually_03");
 			m_Shop_usually_04 = (GTextField)GetChild("Shop_usually_04");
-			m_Shop_usually_03_2 = (GTextField)GetChild("Shop_usually_03");
+			m_Shop_usually_03_2 = (GTextField)GetChildAt(5);
 			m_n15 = (GImage)GetChild("n15");
 			m_n8 = (GImage)GetChild("n8");
 			m_n7 = (GImage)GetChild("n7");
