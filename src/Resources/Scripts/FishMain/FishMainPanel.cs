@@ -489,6 +489,8 @@ public class FishMainPanel : BasePanelManager
     public void ShowHouseOnePrompt()
     {
         m_main.m_yc_chuizi.m_font_01.text = Singleton<PlayerInfoSystem>.GetInstance().HammerNum.ToString();
+        //先移除所有的按钮
+        DestroyItem();
         ShowLevelUpPrompt(GameObject.Find("House").GetComponent <HouseOne>().GetCanLevelUp(),PoolType.one);
         if(Singleton<PlayerInfoSystem>.GetInstance().IsGold)
             ShowLevelUpPrompt(GameObject.Find("House2").GetComponent <HouseTwo> ().GetCanLevelUp(), PoolType.two);
@@ -575,9 +577,6 @@ public class FishMainPanel : BasePanelManager
 
         if (flag)
             return;
-
-        //先移除所有的按钮
-        DestroyItem();
 
         for (int i = 0; i < info.Count; i++)
         {
@@ -936,7 +935,7 @@ public class FishMainPanel : BasePanelManager
         RemoveListener();
 
         int curLevelNum = Singleton<PlayerInfoSystem>.GetInstance().LevelNum - 1;
-        if (ReadXml.Instance.m_gameswimminglevel.Count > curLevelNum + 1)
+        if (ReadXml.Instance.m_gameswimminglevel.Count > curLevelNum)
         {
             string curId = ReadXml.Instance.m_gameswimminglevellist[curLevelNum].level_id;
             if (ReadXml.Instance.m_gameswimminglevellist[curLevelNum].fishlist == "-1")
