@@ -392,7 +392,7 @@ public class RoleSystem : Singleton<RoleSystem>
                     default:
                         break;
                 }
-                if (Singleton<ItemSystem>.GetInstance().GetItemData(info.levelup_res).m_haveNum >= info.res_count)
+                if (!SkillMax(roleId, i) && info != null && Singleton<ItemSystem>.GetInstance().GetItemData(info.levelup_res).m_haveNum >= info.res_count)
                 {
                     b = true;
                     break;

@@ -263,7 +263,7 @@ public class MotorSystem : Singleton<MotorSystem> {
                     break;
                 }
                 //判断 是否拥有升级所需材料
-                if ( _one != null && Singleton<ItemSystem>.GetInstance().GetItemData(_one.levelup_res).m_haveNum >= _one.res_count ){
+                if ( !AbilityMax(motorId, i) && _one != null && Singleton<ItemSystem>.GetInstance().GetItemData(_one.levelup_res).m_haveNum >= _one.res_count ){
                     can = true;
                     break;
                 }
