@@ -64,5 +64,9 @@ public class HelpPanel : BasePanelManager
     private void ClosePanel()
     {
         OnClosePanel(0f);
+        if (m_callBack != null)
+        {
+            m_callBack();
+        }
     }
 }
