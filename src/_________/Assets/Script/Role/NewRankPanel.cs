@@ -192,7 +192,7 @@ public class NewRankPanel : BasePanelManager
     //段位动画
     void DanAni(bool win)
     {
-        if (!Singleton<TeachSystem>.GetInstance().GetData().m_rank)
+        if (!Singleton<TeachSystem>.GetInstance().GetData().m_rank && win && m_starNum < 20)
         {
             RemoveEvent();
         }
