@@ -162,7 +162,7 @@ public class BoxPanel : BasePanelManager
     //免费宝箱处理 开始
     private void ShowFreeBox()
     {
-        if (!Singleton<BoxSystem>.GetInstance().FreeBoxCanOpen())
+        if (Singleton<BoxSystem>.GetInstance().FreeBoxCanOpen())
         {
             m_chest.m_Chest_09.m_c1.selectedIndex = 0;
             ShowFreeEff();
@@ -348,6 +348,10 @@ public class BoxPanel : BasePanelManager
         if (Singleton<BoxSystem>.GetInstance().FreeBoxCanOpen() && SDKMannger.Instance.getIsOpenViodeAD())
         {
             SDKMannger.Instance.onLookAdGetReward(AdvIsFinish, AdvFaild);
+        }
+        else
+        {
+            BindEvent();
         }
     }
 
