@@ -280,6 +280,20 @@ namespace Talvenor.Tests
         }
 
         [Fact]
+        public void TheLastPoolLevelIsPlayedOnceItsBuildingsStand()
+        {
+            if (InFreshGame()) return;
+            var levels = ReadXml.Load<Game_SwimmingLevel>();
+            PlayerData info = Info();
+            info.levelNum = levels.Count;
+            Returning(new Dictionary<string, object> { [GamePrefs.playinfo] = info, [GamePrefs.poolData] = Pools(upNum: 12) });
+            Boot();
+            Run(ToPool + "\nclick FishMainPanel/yc_button_00\nwait 1");
+            Assert.Equal(levels[levels.Count - 1].level_id, Global.Instance.currentAdventureId);
+            Assert.Equal("TFightScene", Engine.CurrentScene);
+        }
+
+        [Fact]
         public void AMissionOffersItsRewardOnlyOnceDoneAndItsPlayOnlyBefore()
         {
             if (InFreshGame()) return;

@@ -135,6 +135,18 @@ namespace Talvenor.Tests
             Assert.DoesNotContain("panel BoxPropPanel", Run("screen"));
         }
 
+        // While the free box counts down, its video button asks for no video and the screen still closes.
+        [Fact]
+        public void WhileTheFreeBoxCountsDownItsVideoButtonAsksForNoVideo()
+        {
+            if (InFreshGame()) return;
+            BootReturning();
+            Boxes.OpenFreeBox();
+            Assert.DoesNotContain(SDKMannger.NoVideoDes, Run("click NewMainPanel/Main_05\nwait 2\nclick BoxPanel/Chest_09/Task_01_04\nwait 1\nscreen"));
+            Assert.Equal(1, ((Talvenor.Box.UI_Task_01)Player.Game.FindObject("BoxPanel/Chest_09")).m_c1.selectedIndex);
+            Assert.DoesNotContain("panel BoxPanel", Run("click BoxPanel/Chest_02/Chest_Title_01_03\nwait 3\nscreen"));
+        }
+
         [Fact]
         public void TheVideoOpeningsAreNotOfferedForABoxNotOpeningNorAfterTheDaysDiamondBox()
         {

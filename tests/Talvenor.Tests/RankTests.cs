@@ -106,17 +106,19 @@ namespace Talvenor.Tests
             Assert.Equal((1, 0), (Star(1), Star(2)));
         }
 
+        // A first race lost, before the rank screen was taught: its close button still leads back to the menu.
         [Fact]
         public void ALossWithNoStarsTakesNone()
         {
             if (InFreshGame()) return;
-            ReturningPlayer(Stars(0));
+            ReturningPlayer(Stars(0), rankTaught: false);
             Boot();
             Run(Menu);
             Race(Lose);
             Run("click NewResultPanel\nwait 3");
             Assert.Equal(0, Singleton<DanSystem>.GetInstance().GetStarNum());
             Assert.Equal(DanIcon(1), Player.Game.FindObject("NewRankPanel/phb_main_1/zzq_01").icon);
+            Assert.DoesNotContain("panel NewRankPanel", Run("click NewRankPanel/phb_main_1/phb_button_04\nwait 3\nscreen"));
         }
 
         // The winner shown and the star both follow the opponent's score, not the dan's target score: a score above
