@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 public class HammerAction : MonoBehaviour
@@ -54,6 +55,10 @@ public class HammerAction : MonoBehaviour
 		animationEvent.functionName = "PlayAction";
 		for (int i = 0; i < this.m_allActionName.Count; i++)
 		{
+			if (Array.Exists(this.m_ani.GetClip(this.m_allActionName[i]).events, (AnimationEvent e) => e.functionName == "PlayAction"))
+			{
+				continue;
+			}
 			animationEvent.time = this.m_ani.GetClip(this.m_allActionName[i]).length;
 			this.m_ani.GetClip(this.m_allActionName[i]).AddEvent(animationEvent);
 		}
@@ -72,16 +77,16 @@ public class HammerAction : MonoBehaviour
 			switch (text)
 			{
 			case "Idle1":
-				base.transform.parent.localPosition = new Vector3(float.Parse(array[0]) - 1f, float.Parse(array[1]), float.Parse(array[2]) + 1f);
+				base.transform.parent.localPosition = new Vector3(float.Parse(array[0], CultureInfo.InvariantCulture) - 1f, float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture) + 1f);
 				break;
 			case "Idle2":
-				base.transform.parent.localPosition = new Vector3(float.Parse(array[0]) + 1f, float.Parse(array[1]), float.Parse(array[2]) + 1f);
+				base.transform.parent.localPosition = new Vector3(float.Parse(array[0], CultureInfo.InvariantCulture) + 1f, float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture) + 1f);
 				break;
 			case "Idle3":
-				base.transform.parent.localPosition = new Vector3(float.Parse(array[0]) - 1f, float.Parse(array[1]), float.Parse(array[2]) - 1f);
+				base.transform.parent.localPosition = new Vector3(float.Parse(array[0], CultureInfo.InvariantCulture) - 1f, float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture) - 1f);
 				break;
 			case "Idle4":
-				base.transform.parent.localPosition = new Vector3(float.Parse(array[0]) + 1f, float.Parse(array[1]), float.Parse(array[2]) - 1f);
+				base.transform.parent.localPosition = new Vector3(float.Parse(array[0], CultureInfo.InvariantCulture) + 1f, float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture) - 1f);
 				break;
 			}
 			AudioManager.Instance.Play(242);
