@@ -48,6 +48,8 @@ namespace Talvenor.Tests
             // shows the task done, its end saves it
             UnityEngine.Random.InitState(1);
             Assert.Contains("label count: 60/60", Run("click NewMainPanel/Main_10\nwait 9\ntouch prop_4_1(Clone)\nwait 61\nscreen"));
+            // the done task's later counts leave its banner hidden
+            Assert.DoesNotContain("label count:", Run("wait 10\nscreen"));
             Run("touch UI Root/Panel_UI/buttonpause\ntouch UI Root/Panel_Pause/UIValue/ButtoExit\nwait 10\ntouch UI Root/Panel_Over/UIValue/aftertask/ButtoBack\nwait 8");
             before = Have(reward.item_id);
             string tasks = Run("click NewMainPanel/Task_Button_new\nscreen");

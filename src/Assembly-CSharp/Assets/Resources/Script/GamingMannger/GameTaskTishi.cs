@@ -75,8 +75,6 @@ public class GameTaskTishi : MonoBehaviour
     public void onShowTask(int currentvalue, int maxvalue, string des,int taskId=-1,int condition = -1)
     {
         desPotionY = _taskDes.transform.localPosition.y;
-        TaskTishiBg.transform.localPosition = new Vector3(0, 745, 0);
-        TaskTishiBg.SetActive(true);
         if (currentvalue >= maxvalue)
         {
             if (!taskIdList.Contains(taskId))
@@ -97,6 +95,8 @@ public class GameTaskTishi : MonoBehaviour
         {
             taskResult.SetActive(false);
         }
+        TaskTishiBg.transform.localPosition = new Vector3(0, 745, 0);
+        TaskTishiBg.SetActive(true);
         string taskIcon = string.Empty;
         if (ReadXml.Instance.m_dailytask.ContainsKey(taskId))
         {
