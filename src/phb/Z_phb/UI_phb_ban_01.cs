@@ -53,7 +53,7 @@ namespace Talvenor.Z_phb
 			m_zzq_01 = (FairyGUI.GLoader)GetChild("zzq_01");
 			m_zzq_02 = (FairyGUI.GLoader)GetChild("zzq_02");
 			m_font_03 = (FairyGUI.GTextField)GetChild("font_03");
-			m_font_03_2 = (FairyGUI.GTextField)GetChild("font_03");
+			m_font_03_2 = (FairyGUI.GTextField)GetChildAt(17);
 		}
 	}
 }
