@@ -67,10 +67,10 @@ public class GetClipPanel : BasePanelManager
 
     protected void OnVedioClick()
     {
-        m_seeVideo = true;
-        RemoveEvent();
         if (SDKMannger.Instance.getIsOpenViodeAD())
         {
+            m_seeVideo = true;
+            RemoveEvent();
             SDKMannger.Instance.onLookAdGetReward(AdvSuccess, AdvFaild);
         }
     }
