@@ -1098,6 +1098,12 @@ public class HuoDongPanel : BasePanelManager
 
         if (_proprewardlist != null)
         {
+            if (!Singleton<ItemSystem>.GetInstance().CutItem(101, _signlogdata.currentRepairTime * 4))
+            {
+                var prompt = BasePanelManager.CreatePanel<PromptPanel>("PromptPanel", -5f);
+                prompt.SetPrompt("小主，您的小钻石不够哟！补签未遂...");
+                return;
+            }
             getRewardShow(GameAcivityType.GameAcivityType_SignReward, _proprewardlist);
 
             _signlogdata.signRewardList[temp_currentday] = 1;
