@@ -63,6 +63,37 @@ namespace Talvenor.Tests
         }
 
         [Fact]
+        public void SavesFromBeforeATableGainedItsLastRowLoadByIdAndTheNewRowStartsAsForANewPlayer()
+        {
+            if (InFreshGame()) return;
+            // A returning player's saves, written before each table's last row was added, most in another order.
+            SaveBeforeStart();
+            List<int> items = ReadXml.Load<Game_Item>().ConvertAll(r => r.item_id), fish = ReadXml.Load<aquatic_info>().ConvertAll(r => r.aquatic_id),
+                boxes = ReadXml.Load<aquariums_info>().ConvertAll(r => r.aquaria_id), roles = ReadXml.Load<role>().ConvertAll(r => r.role_id),
+                motors = ReadXml.Load<motorboat>().ConvertAll(r => r.motorboat_id);
+            List<int> Older(List<int> ids) { List<int> older = ids.GetRange(0, ids.Count - 1); older.Reverse(); return older; }
+            SaveBeforeStart((GamePrefs.itemdata, Older(items).ConvertAll(id => new ItemData(id, items.IndexOf(id) + 1))),
+                (GamePrefs.fishdata, Older(fish).ConvertAll(id => new FishData(id, true))),
+                (GamePrefs.fishtimedata, Older(fish).ConvertAll(id => new FishTimeData(DateTime.Now.Ticks, id))),
+                (GamePrefs.fishboxdata, boxes.GetRange(0, boxes.Count - 1).ConvertAll(id => new WaterBoxData(id, true))),
+                (GamePrefs.roledata, Older(roles).ConvertAll(id => new RoleData(id, true))),
+                (GamePrefs.motordata, Older(motors).ConvertAll(id => new MotorData(id, true))));
+            Boot();
+            Run("wait 10");
+
+            ItemSystem item = Singleton<ItemSystem>.GetInstance();
+            Assert.Equal((1, 0), (item.GetItemData(items[0]).m_haveNum, item.GetItemData(items[^1]).m_haveNum));
+            FishSystem fishes = Singleton<FishSystem>.GetInstance();
+            Assert.Equal((true, false, ReadXml.Instance.m_fishInfo[fish[^1]].lv_init), (fishes.FishIsHave(fish[0]), fishes.FishIsHave(fish[^1]), fishes.GetFishData(fish[^1]).m_lv));
+            Assert.Equal(0, fishes.GetFishTime(fish[^1]));
+            FishBoxSystem box = Singleton<FishBoxSystem>.GetInstance();
+            Assert.Equal((true, false), (box.FishBoxIsHave(boxes[^2]), box.FishBoxIsHave(boxes[^1])));
+            Assert.Equal(ReadXml.Instance.m_aquariumsInfo[boxes[^1]].lv_init, box.GetFishBoxData(boxes[^1]).lv);
+            Assert.Equal((true, false), (Singleton<RoleSystem>.GetInstance().GetRoleData(roles[0]).have, Singleton<RoleSystem>.GetInstance().GetRoleData(roles[^1]).have));
+            Assert.Equal((true, false), (Singleton<MotorSystem>.GetInstance().GetMotorData(motors[0]).have, Singleton<MotorSystem>.GetInstance().GetMotorData(motors[^1]).have));
+        }
+
+        [Fact]
         public void TableRowsAreFilledByFieldName()
         {
             if (InFreshGame()) return;

@@ -39,7 +39,13 @@ public class RoleSystem : Singleton<RoleSystem>
         if (PlayerPrefs.HasKey(GamePrefs.roledata))
         {
             string str = PlayerPrefs.GetString(GamePrefs.roledata);
-            m_allRoleData = Tools.JsonToObject<List<RoleData>>(str);
+            List<RoleData> saved = Tools.JsonToObject<List<RoleData>>(str);
+            for (int i = 0; i < m_allRoleId.Count; i++)//按表的顺序取存档, 存档之后表中新加的角色照初始化存档
+            {
+                RoleData d = saved.Find(r => r.role_id == m_allRoleId[i]);
+                m_allRoleData.Add(d != null ? d : new RoleData(m_allRoleId[i], false));
+                if (d == null) InitSkillLv(m_allRoleId[i]);
+            }
         }
         else
         {

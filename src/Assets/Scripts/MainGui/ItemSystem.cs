@@ -26,7 +26,11 @@ public class ItemSystem : Singleton<ItemSystem> {
     protected void GetItemData(){
         if ( PlayerPrefs.HasKey(GamePrefs.itemdata) ){
             string dataStr = PlayerPrefs.GetString(GamePrefs.itemdata);
-            m_itemData = Tools.JsonToObject<List<ItemData>>(dataStr);
+            List<ItemData> saved = Tools.JsonToObject<List<ItemData>>(dataStr);
+            for ( int i = 0; i < m_allItemId.Count; i++ ){//按表的顺序取存档, 存档之后表中新加的物品为0
+                ItemData data = saved.Find(d => d.m_itemId == m_allItemId[i]);
+                m_itemData.Add(data != null ? data : new ItemData(m_allItemId[i],0));
+            }
         }else{
             SaveItemData(true);
         }

@@ -25,7 +25,12 @@ public class MotorSystem : Singleton<MotorSystem> {
     protected void GetMotorData(){
         if ( PlayerPrefs.HasKey(GamePrefs.motordata) ){
             string dataStr = PlayerPrefs.GetString(GamePrefs.motordata);
-            m_allMotorData = Tools.JsonToObject<List<MotorData>>(dataStr);
+            List<MotorData> saved = Tools.JsonToObject<List<MotorData>>(dataStr);
+            for ( int i = 0; i < m_allMotorId.Count; i++ ){//按表的顺序取存档, 存档之后表中新加的摩托艇照初始化存档
+                MotorData _motor = saved.Find(m => m.motor_id == m_allMotorId[i]);
+                m_allMotorData.Add(_motor != null ? _motor : new MotorData(m_allMotorId[i] , false));
+                if ( _motor == null ) InitAbilityLv(m_allMotorId[i]);
+            }
             
         }else{
             SaveMotorData(true);

@@ -26,6 +26,11 @@ public class FishBoxSystem : Singleton<FishBoxSystem>
         {
             string str = PlayerPrefs.GetString(GamePrefs.fishboxdata);
             m_allBoxData = Tools.JsonToObject<List<WaterBoxData>>(str);
+            for (int i = m_allBoxData.Count; i < m_allBoxId.Count; i++)//存档之后表中新加的浴缸(存档不存浴缸id, 按顺序对应)
+            {
+                m_allBoxData.Add(new WaterBoxData(m_allBoxId[i], false));
+                InitFishBoxLv(m_allBoxId[i]);
+            }
         }
         else
         {

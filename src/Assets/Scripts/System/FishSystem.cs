@@ -33,7 +33,13 @@ public class FishSystem : Singleton<FishSystem>
         if (PlayerPrefs.HasKey(GamePrefs.fishdata))
         {
             string str = PlayerPrefs.GetString(GamePrefs.fishdata);
-            m_allFishData = Tools.JsonToObject<List<FishData>>(str);
+            List<FishData> saved = Tools.JsonToObject<List<FishData>>(str);
+            for (int i = 0; i < m_allFishId.Count; i++)//按表的顺序取存档, 存档之后表中新加的鱼照初始化存档
+            {
+                FishData v = saved.Find(d => d.m_fishId == m_allFishId[i]);
+                m_allFishData.Add(v != null ? v : new FishData(m_allFishId[i], false));
+                if (v == null) InitFishLv(m_allFishId[i]);
+            }
         }
         else
         {
@@ -46,7 +52,12 @@ public class FishSystem : Singleton<FishSystem>
         if (PlayerPrefs.HasKey(GamePrefs.fishtimedata))
         {
             string str = PlayerPrefs.GetString(GamePrefs.fishtimedata);
-            m_allFishTimeData = Tools.JsonToObject<List<FishTimeData>>(str);
+            List<FishTimeData> saved = Tools.JsonToObject<List<FishTimeData>>(str);
+            for (int i = 0; i < m_allFishId.Count; i++)
+            {
+                FishTimeData v = saved.Find(d => d.m_fishId == m_allFishId[i]);
+                m_allFishTimeData.Add(v != null ? v : new FishTimeData(-1, m_allFishId[i]));
+            }
         }
         else
         {
