@@ -1098,12 +1098,14 @@ public class HuoDongPanel : BasePanelManager
 
         if (_proprewardlist != null)
         {
-            if (!Singleton<ItemSystem>.GetInstance().CutItem(101, _signlogdata.currentRepairTime * 4))
+            int repairCost = _signlogdata.currentRepairTime * 4;
+            if (!SystemTools.MoneyEnough(MoneyType.DIAMOND, repairCost))
             {
                 var prompt = BasePanelManager.CreatePanel<PromptPanel>("PromptPanel", -5f);
                 prompt.SetPrompt("小主，您的小钻石不够哟！补签未遂...");
                 return;
             }
+            SystemTools.MoneyIsGone(MoneyType.DIAMOND, repairCost);
             getRewardShow(GameAcivityType.GameAcivityType_SignReward, _proprewardlist);
 
             _signlogdata.signRewardList[temp_currentday] = 1;
